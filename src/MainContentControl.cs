@@ -1,0 +1,62 @@
+using System;
+using MetroFramework.Components;
+using MetroFramework.Controls;
+using System.Windows.Forms;
+
+namespace WellaVio.AppManager
+{
+    public class MainContentControl : MetroUserControl
+    {
+        public class RelatedTileCountChangedEventArgs : EventArgs
+        {
+            public int NewTileCount { get; set; }
+        }
+
+        public MetroTile RelatedTile { get; set; }
+
+        public event EventHandler<RelatedTileCountChangedEventArgs> TileCountChanged;
+
+        public virtual void OnTileCountChanged(int newTileCount)
+        {
+            // Copying the delegate first means a handler removed on another thread between the
+            // null check and the call cannot cause a null reference.
+            EventHandler<RelatedTileCountChangedEventArgs> handler = TileCountChanged;
+            if (handler != null)
+            {
+                handler(this, new RelatedTileCountChangedEventArgs { NewTileCount = newTileCount });
+            }
+        }
+
+        public virtual void SetStyleManager(MetroStyleManager metroStyleManager)
+        {
+            // The panel takes a copy of the given manager and becomes its owner, so it follows the
+            // window's theme.
+            StyleManager = (MetroStyleManager)metroStyleManager.Clone(this);
+            StyleManager.Owner = this;
+            BorderStyle = BorderStyle.None;
+        }
+
+        public void SetAsMainContent(Panel container, MetroStyleManager metroStyleManager)
+        {
+            Dock = DockStyle.Fill;
+            SetStyleManager(metroStyleManager);
+            // Clearing first leaves this panel as the only content in the host.
+            container.Controls.Clear();
+            container.Controls.Add(this);
+        }
+
+        public void SetTileCount(int count)
+        {
+            // With no linked tile the count is dropped and no event is raised.
+            if (RelatedTile != null)
+            {
+                OnTileCountChanged(count);
+            }
+        }
+
+        private void ClearTileCount()
+        {
+            SetTileCount(0);
+        }
+    }
+}

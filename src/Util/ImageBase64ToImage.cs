@@ -1,0 +1,25 @@
+using System;
+using System.Drawing;
+using System.IO;
+
+namespace WellaVio.AppManager.Util
+{
+    public static class ImageBase64ToImage
+    {
+        /// <summary>
+        /// Invalid base64 throws FormatException before any image is created.
+        /// </summary>
+        public static Image Convert(string base64Data)
+        {
+            byte[] bytes = System.Convert.FromBase64String(base64Data);
+            Image image = null;
+
+            using (MemoryStream ms = new MemoryStream(bytes))
+            {
+                image = Image.FromStream(ms);
+            }
+
+            return image;
+        }
+    }
+}
