@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using WellaVio.AppManager.Core.Factories;
+using WellaVio.AppManager.Core.Repositories.Registry;
 
 namespace WellaVio.AppManager.Core
 {
@@ -17,11 +18,15 @@ namespace WellaVio.AppManager.Core
 
         public static bool BackgroundMode { get; set; }
 
+        /// <summary>
+        /// The update service's address: the WebServiceUrl setting, or the product's own service.
+        /// </summary>
         public static string RootURL
         {
             get
             {
-                return "http://update.softwareupdates.example";
+                string webServiceUrl = new RegistrySettingRepository().Load().WebServiceUrl;
+                return string.IsNullOrEmpty(webServiceUrl) ? "http://update.softwareupdates.example" : webServiceUrl.TrimEnd('/');
             }
         }
 

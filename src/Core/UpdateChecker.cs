@@ -15,7 +15,6 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using WellaVio.Shared.Entities.Service;
 using WellaVio.AppManager.Core.WebClient.v1;
-using WellaVio.AppManager.Core.Extensions;
 using WellaVio.AppManager.Core.Repositories.Registry;
 using WellaVio.AppManager.Core.Resources;
 using Exceptionless;

@@ -92,7 +92,7 @@ namespace WellaVio.AppManager.Core.LegacyComponents
                 // Each line is "path|suffix". "|R" adds the folder and every subfolder. "|I" also
                 // makes it a Program Files root for pfloc entries. Any other suffix adds just the
                 // folder. Lines without "|" are ignored, and the path ends at the first "|".
-                string[] lines = Strings.Split(this.CustomFolders, "\r");
+                string[] lines = Strings.Split(this.CustomFolders, "\r\n");
 
                 foreach (string folderLine in lines)
                 {

@@ -1,0 +1,11 @@
+using WellaVio.AppManager.Core.Entities;
+
+namespace WellaVio.AppManager.Core.Repositories
+{
+    public interface ISettingRepository
+    {
+        Setting Load();
+
+        void Save(Setting setting, SaveMode mode);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace WellaVio.Shared.Entities.Service
+{
+    public class ProgramDefinitionsResponse : WebServiceResponseBase
+    {
+        public List<UpdateDetectionDefinition> Definitions { get; set; }
+    }
+}

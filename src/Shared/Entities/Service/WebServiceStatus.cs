@@ -1,0 +1,9 @@
+namespace WellaVio.Shared.Entities.Service
+{
+    public enum WebServiceStatus
+    {
+        Success,
+        Failure,
+        FailureSendingQuery
+    }
+}

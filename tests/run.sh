@@ -1,0 +1,8 @@
+#!/usr/bin/env bash
+# Builds everything and runs all tests under Mono (and Xvfb), with a registry (HOME) and TEMP of their own.
+set -e
+cd "$(dirname "$0")/.."
+dotnet build WellaVio.slnx -nologo -v q
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+export HOME="$(mktemp -d)" TEMP="$(mktemp -d)" MONO_IOMAP=all
+xvfb-run -a mono "$runner" tests/WellaVio.AppManager.Tests/bin/Debug/net48/WellaVio.AppManager.Tests.dll -noshadow "$@"
