@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using WellaVio.AppManager.Core.Repositories.Registry;
 using MetroFramework.Forms;
 using WellaVio.AppManager.Core.Resources;
-using WellaVio.AppManager.Core.Logging;
 using WellaVio.AppManager.Core.Repositories;
 
 namespace WellaVio.AppManager

@@ -9,19 +9,13 @@ using ResourceManager = WellaVio.AppManager.Core.Resources.ResourceManager;
 using System.Linq;
 using System.Collections.Generic;
 using WellaVio.AppManager.Core.Entities;
-using WellaVio.AppManager.Core.Extensions;
 using WellaVio.AppManager.Core.Repositories;
 using WellaVio.Shared.Entities.Service;
 using System.Drawing;
-using WellaVio.AppManager.Core.Updater.Installers;
-using WellaVio.AppManager.Core.Helpers;
 using WellaVio.AppManager.UI;
-using WellaVio.AppManager.Core.Comparers;
 using WellaVio.AppManager.ToastNotifications;
 using MetroFramework.Components;
 using WellaVio.AppManager.Core.Repositories.Registry;
-using WellaVio.AppManager.Core.Managers;
-using WellaVio.AppManager.Core.InternetUtilities;
 using static WellaVio.AppManager.Core.Resources.ResourceManager;
 
 namespace WellaVio.AppManager
