@@ -219,7 +219,7 @@ namespace WellaVio.AppManager
       this.btnDownloadMultiple.TabIndex = 11;
       this.btnDownloadMultiple.Text = "Download Multiple";
       this.btnDownloadMultiple.UseSelectable = true;
-      this.btnDownloadMultiple.Visible = false;
+      this.btnDownloadMultiple.Visible = true;
       this.btnDownloadMultiple.Click += new System.EventHandler(this.btnDownloadMultiple_Click);
       // 
       // ProgramsControl

@@ -53,12 +53,8 @@ namespace WellaVio.UpdateService
                 return 1;
             }
 
-            Console.CancelKeyPress += (sender, e) =>
-            {
-                e.Cancel = true;
-                listener.Stop();
-            };
-
+            // Runs until killed; Ctrl+C ends it too. (No CancelKeyPress handler: under Mono it sets
+            // up the terminal driver, which clears the screen.)
             Log("listening " + baseUrl + " catalog " + catalogPath + " installer " + installerPath);
             while (true)
             {
@@ -71,7 +67,8 @@ namespace WellaVio.UpdateService
                 {
                     if (!listener.IsListening)
                     {
-                        break;
+                        Log("stopped: " + ex.Message);
+                        return 1;
                     }
                     Log("listener error " + ex.Message);
                     continue;
@@ -79,9 +76,6 @@ namespace WellaVio.UpdateService
                 // One request per pool thread, so a slow client does not hold up the others.
                 ThreadPool.QueueUserWorkItem(state => service.Handle((HttpListenerContext)state), context);
             }
-            listener.Close();
-            Log("stopped");
-            return 0;
         }
     }
 }
