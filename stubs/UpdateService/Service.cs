@@ -70,6 +70,8 @@ namespace WellaVio.UpdateService
                 response.StatusCode = reply.StatusCode;
                 response.ContentType = reply.ContentType;
                 response.ContentLength64 = reply.Body.Length;
+                // Mono's clients fail now and then on a pooled connection the listener kept open.
+                response.KeepAlive = false;
                 response.OutputStream.Write(reply.Body, 0, reply.Body.Length);
                 response.Close();
             }
