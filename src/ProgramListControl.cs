@@ -37,6 +37,7 @@ namespace WellaVio.AppManager
       Visible = false;
       _controlMode = mode;
       SetStyleManager(styleManager);
+      _scrollMessageFilter = new ScrollPanelMessageFilter(metroPanel1);
     }
 
     int itemCount;
@@ -419,7 +420,6 @@ namespace WellaVio.AppManager
     /// </summary>
     private void ProgramListControl_Load(object sender, EventArgs e)
     {
-      _scrollMessageFilter = new ScrollPanelMessageFilter(metroPanel1);
       AddScrollFilter();
     }  
 

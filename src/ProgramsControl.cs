@@ -229,6 +229,9 @@ namespace WellaVio.AppManager
 
         case ProgramItemControl.Status.IgnoreFileClicked:
         case ProgramItemControl.Status.IgnoreProgramClicked:
+        case ProgramItemControl.Status.UnignoreFileClicked:
+        case ProgramItemControl.Status.UnignoreProgramClicked:
+          RefreshUpdateList();
           RefreshIgnoreList();
           break;
 
@@ -453,9 +456,7 @@ namespace WellaVio.AppManager
     {
       SaveDisplaySettings();
 
-      // This local hides the field of the same name. The list handed to btnDownloadMultiple_Click
-      // therefore stays the one built by the last RefreshLists, not this one.
-      var _updates = UpdateChecker.Instance.LastResult.Updates.Where(x => x.HasUpdate);
+      _updates = UpdateChecker.Instance.LastResult.Updates.Where(x => x.HasUpdate);
 
       if (!includeBetaToolStripMenuItem.Checked)
       {

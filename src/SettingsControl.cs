@@ -186,7 +186,8 @@ namespace WellaVio.AppManager
             UpdateDarkModeLabel(tglDarkMode.Checked);
 
             // The list is rebuilt on every language change so colour names follow the new culture.
-            // Clearing the items drops the current selection.
+            // The selected colour is selected again in the rebuilt list.
+            var selectedStyle = cboTheme.SelectedItem as StyleComboBoxItem;
             cboTheme.Items.Clear();
             lblBehaviour.Text =
                 ResourceManager.GetString(ResourceManager.TextString.STR_Form_Settings_Tab_General_Behaviour_Caption);
@@ -213,6 +214,8 @@ namespace WellaVio.AppManager
             // The list is sorted by translated text, so item order depends on the language. Match
             // items by ColourStyle, never by index.
             cboTheme.Items.AddRange(cbStyleItems.OrderBy(x => x.Text).ToArray());
+            if (selectedStyle != null)
+                cboTheme.SelectedItem = cboTheme.Items.Cast<StyleComboBoxItem>().First(x => x.ColourStyle == selectedStyle.ColourStyle);
         }
 
         /// <summary>

@@ -21,7 +21,29 @@ namespace WellaVio.AppManager.Core.Repositories.Registry
         private const string RecursionIntelliScan = "|I";
         private const string RecursionFolderOnly = "|F";
 
+        /// <summary>
+        /// Mono's registry emulation loses or breaks values when threads read and write it at once
+        /// (the background tasks and the scan load the settings together), so one goes at a time.
+        /// </summary>
+        private static readonly object RegistryLock = new object();
+
         public Setting Load()
+        {
+            lock (RegistryLock)
+            {
+                return LoadSetting();
+            }
+        }
+
+        public void Save(Setting setting, SaveMode mode)
+        {
+            lock (RegistryLock)
+            {
+                SaveSetting(setting, mode);
+            }
+        }
+
+        private static Setting LoadSetting()
         {
             using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(SettingsKeyPath))
             {
@@ -78,7 +100,7 @@ namespace WellaVio.AppManager.Core.Repositories.Registry
             }
         }
 
-        public void Save(Setting setting, SaveMode mode)
+        private static void SaveSetting(Setting setting, SaveMode mode)
         {
             using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(SettingsKeyPath))
             {
