@@ -34,14 +34,6 @@ namespace WellaVio.AppManager.Tests
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
         }
 
-        private static void ChangeSettings(Action<Setting> change)
-        {
-            var repository = new RegistrySettingRepository();
-            Setting setting = repository.Load();
-            change(setting);
-            repository.Save(setting, SaveMode.AllSettings);
-        }
-
         private static List<UpdateChecker.Status> Scan()
         {
             var statuses = new List<UpdateChecker.Status>();
@@ -77,7 +69,7 @@ namespace WellaVio.AppManager.Tests
             {
                 string scanFolder = NewFolder();
                 File.Copy(Path.Combine(Folder, "WellaVio.InstallerStandIn.exe"), Path.Combine(scanFolder, "testtool.exe"));
-                ChangeSettings(s => s.CustomFolders.Add(new Setting.CustomFolder { Path = scanFolder, Recursion = Setting.CustomFolder.RecursionMode.NoRecursion }));
+                TestService.ChangeSettings(s => s.CustomFolders.Add(new Setting.CustomFolder { Path = scanFolder, Recursion = Setting.CustomFolder.RecursionMode.NoRecursion }));
                 using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Uninstall\TestTool"))
                 {
                     key.SetValue("DisplayName", "Test Tool");
@@ -124,7 +116,7 @@ namespace WellaVio.AppManager.Tests
             using (var service = new TestService())
             {
                 string downloads = NewFolder();
-                ChangeSettings(s => s.DownloadFolderPath = downloads);
+                TestService.ChangeSettings(s => s.DownloadFolderPath = downloads);
                 var program = new UpdateProgram();
                 var events = new List<UpdateProgram.StatusChangedEventArgs>();
                 program.StatusChanged += (sender, e) => events.Add(e);

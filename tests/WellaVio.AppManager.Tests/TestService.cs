@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using WellaVio.AppManager.Core.Entities;
 using WellaVio.AppManager.Core.Repositories;
 using WellaVio.AppManager.Core.Repositories.Registry;
 using WellaVio.AppManager.Core.WebClient.v1;
@@ -97,11 +98,19 @@ namespace WellaVio.AppManager.Tests
         public static void PointSettingsAt(string url)
         {
             Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(RegistrySettingRepository.SettingsKeyPath, false);
-            var repository = new RegistrySettingRepository();
-            var setting = repository.Load();
-            setting.WebServiceUrl = url;
-            repository.Save(setting, SaveMode.AllSettings);
+            ChangeSettings(setting => setting.WebServiceUrl = url);
             Client.Instance.InvalidateClientServerTime();
+        }
+
+        /// <summary>
+        /// Loads the settings, changes them and saves them all, as the program's forms do.
+        /// </summary>
+        public static void ChangeSettings(Action<Setting> change)
+        {
+            var repository = new RegistrySettingRepository();
+            Setting setting = repository.Load();
+            change(setting);
+            repository.Save(setting, SaveMode.AllSettings);
         }
     }
 }

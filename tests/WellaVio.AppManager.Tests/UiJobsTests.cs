@@ -96,13 +96,6 @@ namespace WellaVio.AppManager.Tests
         private static string Str(Text text) => ResourceManager.GetString(text);
         private static Setting Settings() => new RegistrySettingRepository().Load();
 
-        private static void ChangeSettings(Action<Setting> change)
-        {
-            Setting setting = Settings();
-            change(setting);
-            new RegistrySettingRepository().Save(setting, SaveMode.AllSettings);
-        }
-
         // Hands the open form that isIt to answer until it returns true; closes it after 15 s.
         private static Timer WhenOpen(Func<Form, bool> isIt, Func<Form, bool> answer)
         {
@@ -147,7 +140,7 @@ namespace WellaVio.AppManager.Tests
             string scanFolder = newFolder();
             downloads = newFolder();
             foreach (string tool in new[] { "testtool.exe", "othertool.exe" }) File.Copy(Path.Combine(Folder, "WellaVio.InstallerStandIn.exe"), Path.Combine(scanFolder, tool));
-            ChangeSettings(s =>
+            TestService.ChangeSettings(s =>
             {
                 s.CustomFolders.Add(new Setting.CustomFolder { Path = scanFolder, Recursion = Setting.CustomFolder.RecursionMode.NoRecursion });
                 s.DownloadFolderPath = downloads;
@@ -178,7 +171,7 @@ namespace WellaVio.AppManager.Tests
         public void StartSavesTheFirstRunChoiceThenScansAndShowsTheCounts()
         {
             Prepare(firstRunDone: false);
-            ChangeSettings(s => s.BackgroundCheckUpdate = s.RunAtStartup = true);
+            TestService.ChangeSettings(s => s.BackgroundCheckUpdate = s.RunAtStartup = true);
             using (var firstRun = new FirstRunScanSettingsForm())
             {
                 firstRun.Show();
@@ -369,7 +362,7 @@ namespace WellaVio.AppManager.Tests
             var texts = new List<string>();
             Action testConnection = () => { using (AnswerMessageBox(DialogResult.OK, texts)) Click(set, "btnConnectionTest"); };
             testConnection();
-            ChangeSettings(s => s.WebServiceUrl = "http://wellavio-updates.invalid");
+            TestService.ChangeSettings(s => s.WebServiceUrl = "http://wellavio-updates.invalid");
             Find<RadioButton>(set, "rbConnectionManualProxy").Checked = true;
             Find<TextBox>(set, "txtConnectionAddress").Text = "127.0.0.1";
             Find<TextBox>(set, "txtConnectionPort").Text = TestService.FreePort().ToString();
@@ -440,7 +433,7 @@ namespace WellaVio.AppManager.Tests
             Assert.False(tray.Visible);
             Assert.False(ApplicationManager.BackgroundMode);
 
-            ChangeSettings(s => s.MinimizeOnClose = true);
+            TestService.ChangeSettings(s => s.MinimizeOnClose = true);
             main.Close();
             PumpUntil(() => !main.Visible);
             Assert.False(main.IsDisposed);
