@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using MetroFramework.Components;
 using MetroFramework.Controls;
 using System.Windows.Forms;
@@ -11,6 +12,8 @@ namespace WellaVio.AppManager
         {
             public int NewTileCount { get; set; }
         }
+
+        private bool loaded;
 
         public MetroTile RelatedTile { get; set; }
 
@@ -25,6 +28,25 @@ namespace WellaVio.AppManager
             {
                 handler(this, new RelatedTileCountChangedEventArgs { NewTileCount = newTileCount });
             }
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            // Windows raises Load once; Mono raises it again each time the window is re-created
+            // (MainForm's ShowInTaskbar changes on the way to and from the tray), and the panel
+            // would start over: scan again, list the languages twice, drop unsaved settings.
+            if (loaded)
+            {
+                // Mono also stacks the re-created children the wrong way round (the tabs would
+                // hide the display options link), so they are stacked again as listed.
+                BeginInvoke(new Action(() =>
+                {
+                    foreach (Control control in Controls.Cast<Control>().Reverse().ToList()) control.BringToFront();
+                }));
+                return;
+            }
+            loaded = true;
+            base.OnLoad(e);
         }
 
         public virtual void SetStyleManager(MetroStyleManager metroStyleManager)

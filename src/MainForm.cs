@@ -41,6 +41,7 @@ namespace WellaVio.AppManager
         private List<PanelBorderExtender> panelBorderExtenders = new List<PanelBorderExtender>();
         private int numberOfUpdates;
         private bool trayExitCommand;
+        private bool loaded;
         #endregion
 
         #region Constructors
@@ -331,6 +332,10 @@ namespace WellaVio.AppManager
 
         private void MainForm_Load(object sender, EventArgs e)
         {
+            // Windows raises Load once; Mono raises it again each time the window is re-created
+            // (ShowInTaskbar in MinimizeToTray and Maximise), and the start must run once.
+            if (this.loaded) return;
+            this.loaded = true;
             this._settingRepository = new RegistrySettingRepository();
             var setting = this._settingRepository.Load();
             var colourStyle = setting.ColourThemeStyle.Split('-');
@@ -359,7 +364,7 @@ namespace WellaVio.AppManager
 
             if (commandLineBackgroundMode)
             {
-                this.MinimizeToTray();
+                this.BeginInvoke(new Action(this.MinimizeToTray));
             }
 
             this.SetDebugLabelVisibility();
@@ -421,8 +426,8 @@ namespace WellaVio.AppManager
         {
             ApplicationManager.BackgroundMode = true;
             this.notifyIcon.Visible = true;
-            this.Visible = false;
             this.ShowInTaskbar = false;
+            this.Visible = false;
         }
 
         private void MainForm_Resize(object sender, EventArgs e)
@@ -484,6 +489,8 @@ namespace WellaVio.AppManager
                         break;
 
                     case SelfUpdateControl.Status.Close:
+                        // The new setup replaces the program's files: end it, as the tray's Exit does.
+                        this.trayExitCommand = true;
                         this.Close();
                         break;
                 }

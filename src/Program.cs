@@ -9,8 +9,8 @@ namespace WellaVio.AppManager
     static class Program
     {
         /// <summary>
-        /// The start: the first-run choice until it is saved, then the main window. The command line
-        /// (/background, /debug) is read by MainForm.
+        /// The start: the first-run choice when none is saved (closing it ends the program), then the
+        /// main window. The command line (/background, /debug) is read by MainForm.
         /// </summary>
         [STAThread]
         static void Main()
@@ -21,12 +21,16 @@ namespace WellaVio.AppManager
             // Scanner sends this version to the update service and throws without it.
             UpdateChecker.Instance.ApplicationVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
-            while (!new RegistrySettingRepository().Load().InitialWizardCompleted)
+            var settingRepository = new RegistrySettingRepository();
+            if (!settingRepository.Load().InitialWizardCompleted)
             {
                 using (var form = new FirstRunScanSettingsForm())
                 {
                     form.ShowDialog();
                 }
+
+                // Closed without OK: nothing is saved and the next start asks again.
+                if (!settingRepository.Load().InitialWizardCompleted) return;
             }
 
             Application.Run(new MainForm());

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -95,6 +96,96 @@ namespace WellaVio.AppManager.Tests
         private static void Click(Control root, string name) => Find<Button>(root, name).PerformClick();
         private static string Str(Text text) => ResourceManager.GetString(text);
         private static Setting Settings() => new RegistrySettingRepository().Load();
+
+        // Mono's window handles are X windows; a window that Mono re-creates can be mapped again
+        // while its Visible says false, so what is on screen is asked of the X server.
+        private static class X
+        {
+            [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
+            [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+            [DllImport("libX11.so.6")] private static extern IntPtr XDefaultRootWindow(IntPtr display);
+            [DllImport("libX11.so.6")] private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+            [DllImport("libX11.so.6")] private static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
+            [DllImport("libX11.so.6")] private static extern int XGetWindowAttributes(IntPtr display, IntPtr window, out Attributes attributes);
+            [DllImport("libX11.so.6")] private static extern int XFree(IntPtr data);
+
+            [StructLayout(LayoutKind.Sequential)]
+            private struct Attributes
+            {
+                public int X, Y, Width, Height, BorderWidth, Depth;
+                public IntPtr Visual, Root;
+                public int Class, BitGravity, WinGravity, BackingStore;
+                public IntPtr BackingPlanes, BackingPixel;
+                public bool SaveUnder;
+                public IntPtr Colormap;
+                public bool MapInstalled;
+                public int MapState; // 2: viewable
+                public IntPtr AllEventMasks, YourEventMask, DoNotPropagateMask;
+                public bool OverrideRedirect;
+                public IntPtr Screen;
+            }
+
+            public static bool OnScreen(IntPtr window) => Ask(display => Viewable(display, window));
+
+            // The top-level windows titled title that are on screen.
+            public static List<IntPtr> OnScreen(string title) => Ask(display =>
+            {
+                IntPtr parent;
+                return Children(display, XDefaultRootWindow(display), out parent).Where(w => Viewable(display, w) && Title(display, w) == title).ToList();
+            });
+
+            // Whether the control with handle window lies above its sibling with handle below
+            // (a handle is the client window inside the control's own window).
+            public static bool Above(IntPtr window, IntPtr below) => Ask(display =>
+            {
+                IntPtr frame, belowFrame, parent;
+                Children(display, window, out frame);
+                Children(display, below, out belowFrame);
+                List<IntPtr> stack = Children(display, frame, out parent);
+                stack = Children(display, parent, out parent);
+                return stack.IndexOf(frame) > stack.IndexOf(belowFrame);
+            });
+
+            private static T Ask<T>(Func<IntPtr, T> question)
+            {
+                IntPtr display = XOpenDisplay(IntPtr.Zero);
+                try
+                {
+                    return question(display);
+                }
+                finally
+                {
+                    XCloseDisplay(display);
+                }
+            }
+
+            private static bool Viewable(IntPtr display, IntPtr window)
+            {
+                Attributes attributes;
+                return XGetWindowAttributes(display, window, out attributes) != 0 && attributes.MapState == 2;
+            }
+
+            private static string Title(IntPtr display, IntPtr window)
+            {
+                IntPtr name;
+                if (XFetchName(display, window, out name) == 0) return null;
+                string title = Marshal.PtrToStringAnsi(name);
+                XFree(name);
+                return title;
+            }
+
+            // The children of window, bottom first, and its parent.
+            private static List<IntPtr> Children(IntPtr display, IntPtr window, out IntPtr parent)
+            {
+                IntPtr root, children;
+                int count;
+                XQueryTree(display, window, out root, out parent, out children, out count);
+                var windows = new IntPtr[count];
+                if (count > 0) Marshal.Copy(children, windows, 0, count);
+                XFree(children);
+                return windows.ToList();
+            }
+        }
 
         // Hands the open form that isIt to answer until it returns true; closes it after 15 s.
         private static Timer WhenOpen(Func<Form, bool> isIt, Func<Form, bool> answer)
@@ -197,6 +288,33 @@ namespace WellaVio.AppManager.Tests
             // The tile's count badge: white where the plain image is transparent.
             var tile = (Bitmap)Find<MetroFramework.Controls.MetroTile>(main, "tileUpdates").TileImage;
             Assert.Equal(Color.White.ToArgb(), tile.GetPixel(tile.Width / 2 + 3, 10).ToArgb());
+        }
+
+        [Fact]
+        public void ClosingTheWelcomeWindowEndsTheStartWithNothingSaved()
+        {
+            Prepare(firstRunDone: false);
+            int welcomes = 0;
+            using (WhenOpen(f => f is FirstRunScanSettingsForm || f is MainForm, form =>
+            {
+                if (form is FirstRunScanSettingsForm)
+                {
+                    if (welcomes++ == 0) form.Close();
+                    else Click(form, "btnOk"); // shown again: go on, so that the start ends
+                    return false;
+                }
+                main = (MainForm)form;
+                main.GetType().GetField("trayExitCommand", Private).SetValue(main, true);
+                main.Close();
+                return true;
+            }))
+            {
+                typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
+            }
+
+            Assert.Equal(1, welcomes);
+            Assert.Null(main);
+            Assert.False(Settings().InitialWizardCompleted);
         }
 
         [Fact]
@@ -389,6 +507,7 @@ namespace WellaVio.AppManager.Tests
             // Dark mode and colour restyle the window at once and are kept.
             Find<CheckBox>(set, "tglDarkMode").Checked = true;
             Assert.Equal(MetroThemeStyle.Dark, main.StyleManager.Theme);
+            Assert.True(X.Above(Find<Control>(ui, "displayOptionsLink").Handle, Find<Control>(ui, "tabControl").Handle));
             ComboBox theme = Find<ComboBox>(set, "cboTheme");
             theme.SelectedItem = Item(theme, "ColourStyle", c => (MetroColorStyle)c == MetroColorStyle.Green);
             Assert.Equal(MetroColorStyle.Green, main.StyleManager.Style);
@@ -400,6 +519,7 @@ namespace WellaVio.AppManager.Tests
         public void SelfUpdateOfferedAcceptedDownloadsRunsTheSetupAndCloses()
         {
             Prepare(TestService.Catalog);
+            TestService.ChangeSettings(s => s.MinimizeOnClose = true); // the setup needs the program gone all the same
             var texts = new List<string>();
             using (AnswerMessageBox(DialogResult.Yes, texts))
             {
@@ -418,29 +538,64 @@ namespace WellaVio.AppManager.Tests
         [Fact]
         public void TrayMinimizeRestoreCloseToTrayAndExit()
         {
-            OpenMain();
+            ProgramsControl ui = OpenMain();
             var tray = Field<NotifyIcon>(main, "notifyIcon");
+
+            Func<bool> onScreen = () =>
+            {
+                var settle = Stopwatch.StartNew();
+                PumpUntil(() => settle.ElapsedMilliseconds > 500);
+                return X.OnScreen(main.Handle);
+            };
+
+            // Dark mode is applied at once and kept through a trip to the tray (it is saved on close).
+            Click(main, "tileSettings");
+            Find<CheckBox>(Field<SettingsControl>(main, "controlSettings"), "tglDarkMode").Checked = true;
+            Click(main, "tileUpdates");
 
             // Under Xvfb without a window manager a window never reports Minimized, so this calls
             // what MainForm's Resize handler calls then.
             main.GetType().GetMethod("MinimizeToTray", Private).Invoke(main, null);
-            Assert.False(main.Visible);
+            Assert.False(onScreen());
             Assert.True(tray.Visible);
             Assert.True(ApplicationManager.BackgroundMode);
 
             Field<ToolStripMenuItem>(main, "menuItemTrayRestore").PerformClick();
-            PumpUntil(() => main.Visible);
+            Assert.True(onScreen());
             Assert.False(tray.Visible);
             Assert.False(ApplicationManager.BackgroundMode);
+            Assert.Equal(MetroThemeStyle.Dark, main.StyleManager.Theme);
+            Assert.True(X.Above(Find<Control>(ui, "displayOptionsLink").Handle, Find<Control>(ui, "tabControl").Handle));
 
             TestService.ChangeSettings(s => s.MinimizeOnClose = true);
             main.Close();
-            PumpUntil(() => !main.Visible);
+            Assert.False(onScreen());
             Assert.False(main.IsDisposed);
             Assert.True(tray.Visible);
 
             Field<ToolStripMenuItem>(main, "menuItemTrayExit").PerformClick();
             PumpUntil(() => main.IsDisposed);
+        }
+
+        [Fact]
+        public void BackgroundStartScansOnceWithTheWindowInTheTray()
+        {
+            Prepare();
+            List<IntPtr> before = X.OnScreen("WellaVio App Manager");
+            using (Process app = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Folder, "WellaVio.AppManager.exe") + "\" /background") { UseShellExecute = false }))
+            {
+                try
+                {
+                    TestService.WaitFor(() => service.Log.Any(l => l.StartsWith("POST /v1/installedprograms")));
+                    Thread.Sleep(2000); // room for a second scan
+                    Assert.Single(service.Log, l => l.StartsWith("POST /v1/scanresults"));
+                    Assert.Empty(X.OnScreen("WellaVio App Manager").Except(before));
+                }
+                finally
+                {
+                    app.Kill();
+                }
+            }
         }
 
         [Fact]
