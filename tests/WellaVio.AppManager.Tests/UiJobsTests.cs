@@ -129,20 +129,14 @@ namespace WellaVio.AppManager.Tests
 
             // The top-level windows titled title that are on screen.
             public static List<IntPtr> OnScreen(string title) => Ask(display =>
-            {
-                IntPtr parent;
-                return Children(display, XDefaultRootWindow(display), out parent).Where(w => Viewable(display, w) && Title(display, w) == title).ToList();
-            });
+                Children(display, XDefaultRootWindow(display), out _).Where(w => Viewable(display, w) && Title(display, w) == title).ToList());
 
             // Whether the control with handle window lies above its sibling with handle below
             // (a handle is the client window inside the control's own window).
             public static bool Above(IntPtr window, IntPtr below) => Ask(display =>
             {
-                IntPtr frame, belowFrame, parent;
-                Children(display, window, out frame);
-                Children(display, below, out belowFrame);
-                List<IntPtr> stack = Children(display, frame, out parent);
-                stack = Children(display, parent, out parent);
+                IntPtr frame = Parent(display, window), belowFrame = Parent(display, below);
+                List<IntPtr> stack = Children(display, Parent(display, frame), out _); // bottom first
                 return stack.IndexOf(frame) > stack.IndexOf(belowFrame);
             });
 
@@ -172,6 +166,12 @@ namespace WellaVio.AppManager.Tests
                 string title = Marshal.PtrToStringAnsi(name);
                 XFree(name);
                 return title;
+            }
+
+            private static IntPtr Parent(IntPtr display, IntPtr window)
+            {
+                Children(display, window, out IntPtr parent);
+                return parent;
             }
 
             // The children of window, bottom first, and its parent.
