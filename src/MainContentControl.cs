@@ -37,16 +37,23 @@ namespace WellaVio.AppManager
             // would start over: scan again, list the languages twice, drop unsaved settings.
             if (loaded)
             {
-                // Mono also stacks the re-created children the wrong way round (the tabs would
-                // hide the display options link), so they are stacked again as listed.
-                BeginInvoke(new Action(() =>
-                {
-                    foreach (Control control in Controls.Cast<Control>().Reverse().ToList()) control.BringToFront();
-                }));
+                // Mono also stacks the re-created children the wrong way round, all the way down
+                // (the tabs would hide the display options link, a row's title its installed
+                // version), so they are stacked again as listed.
+                BeginInvoke(new Action(() => Restack(this)));
                 return;
             }
             loaded = true;
             base.OnLoad(e);
+        }
+
+        private static void Restack(Control parent)
+        {
+            foreach (Control control in parent.Controls.Cast<Control>().Reverse().ToList())
+            {
+                control.BringToFront();
+                Restack(control);
+            }
         }
 
         public virtual void SetStyleManager(MetroStyleManager metroStyleManager)
