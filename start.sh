@@ -18,5 +18,5 @@ app="src/$build/WellaVio.AppManager.exe"
 if [ -n "${DISPLAY:-}" ]; then
   mono "$app" "$@"
 else
-  xvfb-run -a -s "-screen 0 1280x900x24" mono "$app" "$@"
+  xvfb-run -a -s "-screen 0 1280x900x24 -noreset" mono "$app" "$@"
 fi

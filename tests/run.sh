@@ -5,4 +5,6 @@ cd "$(dirname "$0")/.."
 dotnet build WellaVio.slnx -nologo -v q
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export HOME="$(mktemp -d)" TEMP="$(mktemp -d)" MONO_IOMAP=all
-xvfb-run -a mono "$runner" tests/WellaVio.AppManager.Tests/bin/Debug/net48/WellaVio.AppManager.Tests.dll -noshadow "$@"
+# -noreset: Mono's Windows Forms opens and closes a first X connection, then opens the one it
+# keeps; without it Xvfb resets when that first client leaves and now and then drops the second.
+xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" mono "$runner" tests/WellaVio.AppManager.Tests/bin/Debug/net48/WellaVio.AppManager.Tests.dll -noshadow "$@"
