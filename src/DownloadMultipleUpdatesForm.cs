@@ -193,7 +193,7 @@ namespace WellaVio.AppManager
       {
         if (e.NewStatus == UpdateProgram.Status.DownloadingUpdate)
         {
-          int percent = (int)(e.SectionComplete * 100);
+          int percent = (int)e.SectionComplete;
           if (percent == row.LastPostedPercent)
           {
             return;
@@ -219,7 +219,7 @@ namespace WellaVio.AppManager
       switch (e.NewStatus)
       {
         case UpdateProgram.Status.DownloadingUpdate:
-          row.Percent = Math.Max(0, Math.Min(100, (int)(e.SectionComplete * 100)));
+          row.Percent = Math.Max(0, Math.Min(100, (int)e.SectionComplete));
           break;
         case UpdateProgram.Status.DownloadCompleted:
           row.CheckBox.Checked = false;

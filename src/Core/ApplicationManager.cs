@@ -26,7 +26,7 @@ namespace WellaVio.AppManager.Core
             get
             {
                 string webServiceUrl = new RegistrySettingRepository().Load().WebServiceUrl;
-                return string.IsNullOrEmpty(webServiceUrl) ? "http://update.softwareupdates.example" : webServiceUrl.TrimEnd('/');
+                return string.IsNullOrEmpty(webServiceUrl) ? "https://update.softwareupdates.example" : webServiceUrl.TrimEnd('/');
             }
         }
 

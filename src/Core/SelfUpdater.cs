@@ -127,12 +127,14 @@ namespace WellaVio.AppManager.Core
                         return;
                     }                    
 
+                    httpResponseMessageTask.Result.EnsureSuccessStatusCode();
                     string[] tokens = httpResponseMessageTask.Result.RequestMessage.RequestUri.LocalPath.Split(new char[] { '/' });
                     if (tokens.Length > 0)
                     {
                         fileName = tokens[tokens.Length - 1];
                     }
                     localZipFile = Path.Combine(installDirectory, fileName);
+                    using (HttpResponseMessage httpResponseMessage = httpResponseMessageTask.Result)
                     using (FileStream fileStream = new FileStream(localZipFile, System.IO.FileMode.CreateNew))
                     {
                         using (Task<Stream> streamTask = httpResponseMessageTask.Result.Content.ReadAsStreamAsync())
@@ -204,7 +206,8 @@ namespace WellaVio.AppManager.Core
         {
             cancellationTokenSource = new CancellationTokenSource();
             operationCancelled = false;
-            Task.Factory.StartNew(() => DownloadUpdate(url, cancellationTokenSource.Token));
+            CancellationToken token = cancellationTokenSource.Token;
+            Task.Factory.StartNew(() => DownloadUpdate(url, token));
         }
 
         public void Cancel()

@@ -363,6 +363,7 @@ namespace WellaVio.AppManager.Core
                     if (response.StatusCode != HttpStatusCode.BadGateway && response.StatusCode != HttpStatusCode.GatewayTimeout)
                         wex.ToExceptionless().AddTags("WellaVio.AppManager.Core.UpdateChecker").MarkAsCritical().Submit();
 
+                wex.Response?.Close();
                 return false;
             }
             catch (Exception ex)
@@ -404,9 +405,14 @@ namespace WellaVio.AppManager.Core
             }
 
             var handler = StatusChanged;
-            // After Cancel, every status except Cancelled is suppressed. Listeners therefore do
-            // not see late progress or failure events from a scan that is still finishing on the
-            // worker thread.
+            // After Cancel, a final status of a scan that is still finishing on the worker thread
+            // is raised as Cancelled, and every other status except Cancelled is suppressed.
+            // Listeners therefore do not see late progress or failure events, yet still get one
+            // final status.
+            if (this.operationCancelled && (newStatus == Status.Completed || newStatus == Status.Failed || newStatus == Status.FailedCommunication || newStatus == Status.FailedScanningUpdates || newStatus == Status.ScanErrorDownloadingDefinitions))
+            {
+                newStatus = Status.Cancelled;
+            }
             if (handler != null && (this.operationCancelled == false || newStatus == Status.Cancelled))
             {
                 handler(this, new StatusChangedEventArgs() { NewStatus = newStatus, AdditionalData = additionalData, Requester = requester });

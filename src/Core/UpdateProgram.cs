@@ -102,6 +102,7 @@ namespace WellaVio.AppManager.Core
                             return;
                         }
 
+                        sendTask.Result.EnsureSuccessStatusCode();
                         string[] urlParts = sendTask.Result.RequestMessage.RequestUri.LocalPath.Split('/');
                         if (urlParts.Length > 0)
                         {
@@ -114,6 +115,7 @@ namespace WellaVio.AppManager.Core
                             File.Delete(filePath);
                         }
 
+                        using (HttpResponseMessage response = sendTask.Result)
                         using (FileStream fs = new FileStream(filePath, FileMode.CreateNew))
                         {
                             using (Task<Stream> streamTask = sendTask.Result.Content.ReadAsStreamAsync())
@@ -125,7 +127,7 @@ namespace WellaVio.AppManager.Core
 
                                 while (true)
                                 {
-                                    double sectionComplete = totalSize.HasValue && totalSize.Value > 0 ? ((double)totalRead / (double)totalSize.Value) : 0;
+                                    double sectionComplete = totalSize.HasValue && totalSize.Value > 0 ? ((double)totalRead / (double)totalSize.Value) * 100 : 0;
                                     OnStatusChanged(Status.DownloadingUpdate, requester, sectionComplete, fileName);
                                     if (cancellationToken.IsCancellationRequested)
                                     {
@@ -159,6 +161,7 @@ namespace WellaVio.AppManager.Core
             catch (Exception ex)
             {
                 OnStatusChanged(Status.DownloadingUpdateFailed, requester, 0);
+                _operationInProgress = false;
                 return;
             }
 
@@ -166,9 +169,11 @@ namespace WellaVio.AppManager.Core
             {
                 // Cancell!
                 OnStatusChanged(Status.Cancelled, requester, 0);
+                _operationInProgress = false;
                 return;
             }
 
+            _operationInProgress = false;
             OnStatusChanged(Status.DownloadCompleted, requester, 100, filePath);
         }
 
@@ -190,6 +195,10 @@ namespace WellaVio.AppManager.Core
                 {
                     OnStatusChanged(Status.InstallerUacCancelled, requester, 0);
                 }
+                else
+                {
+                    OnStatusChanged(Status.InstallerUpdateFailed, requester, 0);
+                }
 
                 _operationInProgress = false;
                 return;
@@ -209,9 +218,10 @@ namespace WellaVio.AppManager.Core
         public void DoUpdateProgramAsync(string url, Guid requester)
         {
             cancellationTokenSource = new CancellationTokenSource();
+            CancellationToken token = cancellationTokenSource.Token;
             var task = Task.Factory.StartNew(() =>
             {
-                DoUpdateProgram(url, cancellationTokenSource.Token, requester);
+                DoUpdateProgram(url, token, requester);
             });
         }
 

@@ -34,7 +34,7 @@ namespace WellaVio.AppManager.Tests
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
         }
 
-        private static List<UpdateChecker.Status> Scan()
+        private static List<UpdateChecker.Status> Scan(Action<UpdateChecker.Status> onStatus = null)
         {
             var statuses = new List<UpdateChecker.Status>();
             var finished = new ManualResetEventSlim();
@@ -43,7 +43,8 @@ namespace WellaVio.AppManager.Tests
             {
                 if (e.Requester != requester) return;
                 lock (statuses) statuses.Add(e.NewStatus);
-                if (e.NewStatus == UpdateChecker.Status.Completed || e.NewStatus == UpdateChecker.Status.Failed
+                onStatus?.Invoke(e.NewStatus);
+                if (e.NewStatus == UpdateChecker.Status.Completed || e.NewStatus == UpdateChecker.Status.Cancelled || e.NewStatus == UpdateChecker.Status.Failed
                     || e.NewStatus == UpdateChecker.Status.ScanErrorDownloadingDefinitions || e.NewStatus == UpdateChecker.Status.FailedCommunication)
                 {
                     finished.Set();
@@ -108,6 +109,17 @@ namespace WellaVio.AppManager.Tests
                 UpdateChecker.Instance.StatusChanged -= handler;
                 Assert.Equal(new[] { UpdateChecker.Status.Cancelled }, statuses.ToArray());
             }
+
+            // Cancelled while the upload fails: the run still ends, as Cancelled.
+            using (new TestService())
+            {
+                Assert.Equal(UpdateChecker.Status.Cancelled, Scan(status =>
+                {
+                    if (status != UpdateChecker.Status.SendingData) return;
+                    TestService.ChangeSettings(s => s.WebServiceUrl = TestService.ClosedPortUrl());
+                    UpdateChecker.Instance.Cancel();
+                }).Last());
+            }
         }
 
         [Fact]
@@ -131,6 +143,12 @@ namespace WellaVio.AppManager.Tests
                 program.ExecuteInstaller(done.AdditionalData, Guid.NewGuid());
                 Assert.Equal(UpdateProgram.Status.InstallerCompleted, events.Last().NewStatus);
                 Assert.Contains("TestToolSetup-1.5.exe", File.ReadAllText(Path.Combine(downloads, "installer.log")));
+
+                // An error answer is no installer: the download fails, and so does running the file that isn't there.
+                program.DoUpdateProgram(service.Url + "/missing/Setup.exe", CancellationToken.None, Guid.NewGuid());
+                Assert.Equal(UpdateProgram.Status.DownloadingUpdateFailed, events.Last().NewStatus);
+                program.ExecuteInstaller(Path.Combine(downloads, "Setup.exe"), Guid.NewGuid());
+                Assert.Equal(UpdateProgram.Status.InstallerUpdateFailed, events.Last().NewStatus);
 
                 events.Clear();
                 program.DoUpdateProgram(service.Url + "/files/Other.exe", new CancellationToken(true), Guid.NewGuid());
@@ -157,6 +175,11 @@ namespace WellaVio.AppManager.Tests
                 SelfUpdater.Instance.DeleteOldInstaller();
                 Assert.False(Directory.Exists(setupFolder));
                 Assert.Equal("", new RegistrySettingRepository().Load().DeleteOldInstallerPath);
+
+                SelfUpdater.Instance.StatusUpdate += handler;
+                SelfUpdater.Instance.DownloadUpdate(service.Url + "/missing/AppManagerSetup.exe", CancellationToken.None);
+                SelfUpdater.Instance.StatusUpdate -= handler;
+                Assert.Equal(SelfUpdater.Status.DownloadFailed, statuses.Last());
             }
         }
 

@@ -339,6 +339,7 @@ namespace WellaVio.AppManager.Core.LegacyComponents
                     }
                 }
             }
+            reg.Close();
             return res;
         }
 
@@ -415,7 +416,7 @@ namespace WellaVio.AppManager.Core.LegacyComponents
             byte[] bytMD5 = null;
 
             MD5CryptoServiceProvider objMD5 = new MD5CryptoServiceProvider();
-            FileStream fsIn;
+            FileStream fsIn = null;
             try
             {
                 // Any open or read failure returns an empty hash instead of throwing.
@@ -427,6 +428,11 @@ namespace WellaVio.AppManager.Core.LegacyComponents
             {
                 //case for if the file being checked is not found (a previously identified version).
                 return "";
+            }
+            finally
+            {
+                fsIn?.Close();
+                objMD5.Dispose();
             }
 
             StringBuilder objSb = new StringBuilder(32);

@@ -357,8 +357,8 @@ namespace WellaVio.AppManager.Core.Resources
         public static void RollbackCurrentCulture()
         {
             CultureInfo oldCulture = currentCulture;
-            currentCulture = oldCurrentCulture;
-            OnCultureChanged(oldCulture, oldCurrentCulture);
+            currentCulture = oldCurrentCulture ?? oldCulture;
+            OnCultureChanged(oldCulture, currentCulture);
         }
         #endregion Public Methods
 
