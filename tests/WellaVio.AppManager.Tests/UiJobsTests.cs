@@ -364,12 +364,14 @@ namespace WellaVio.AppManager.Tests
         public void DownloadAndRunRunsTheInstallerAndACancelledDownloadStops()
         {
             ProgramsControl ui = OpenMain();
+            ProgramItemControl installed = Row(ui, 201);
 
-            Row(ui, 201).UpdateButton.PerformClick();
+            installed.UpdateButton.PerformClick();
 
             PumpUntil(() => Updates(ui).Count == 1);
             Assert.Contains("TestToolSetup-2.0.exe", File.ReadAllText(Path.Combine(downloads, "installer.log")));
             Assert.Equal("Updates (1)", TabText(ui, "tabUpdates"));
+            Assert.Equal("Run", installed.UpdateButton.Text); // the installer has ended
 
             // A server that answers only when told to, so the Cancel click lands mid-download.
             var stall = new TcpListener(IPAddress.Loopback, 0);
