@@ -36,6 +36,7 @@ namespace WellaVio.AppManager
       Items = new List<ProgramItemControl>();
       Visible = false;
       _controlMode = mode;
+      _showInstallationPath = showInstallationPath;
       SetStyleManager(styleManager);
       _scrollMessageFilter = new ScrollPanelMessageFilter(metroPanel1);
     }

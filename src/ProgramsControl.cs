@@ -113,7 +113,7 @@ namespace WellaVio.AppManager
 
     private void LoadCultureDependencies()
     {
-      if (UpdateChecker.Instance.LastResult != null)
+      if (UpdateChecker.Instance.LastResult != null && updateListControl != null)
       {
         // The update and ignored counts come from the current list controls, so those lists must
         // be built before these captions can match the last scan.
@@ -412,6 +412,7 @@ namespace WellaVio.AppManager
         newInstalledList.SetStyleManager(this.StyleManager);
         newInstalledList.Dock = DockStyle.Fill;
 
+        this.tabInstalledPrograms.Controls.Clear();
         this.tabInstalledPrograms.Controls.Add(newInstalledList);
         newInstalledList.Visible = true;
 

@@ -73,7 +73,7 @@ namespace WellaVio.AppManager.Tests
             }
         }
 
-        // As at a new start (ProgramsControl's constructor throws while a scan result is held).
+        // As at a new start.
         private static void ForgetLastScan() => typeof(UpdateChecker).GetField("lastResult", Private).SetValue(UpdateChecker.Instance, null);
 
         private static void PumpUntil(Func<bool> condition, Func<string> failure = null, int timeoutMs = 20000)
@@ -346,15 +346,18 @@ namespace WellaVio.AppManager.Tests
         {
             ProgramsControl ui = OpenMain();
             Assert.True(Row(ui, 201).Item.IsBeta);
+            Option(ui, "showInstallPathToolStripMenuItem").PerformClick();
 
             Option(ui, "includeBetaToolStripMenuItem").PerformClick();
 
             PumpUntil(() => Updates(ui).Count == 2);
             Assert.Equal(2012, Row(ui, 201).Item.FileID);
+            Assert.StartsWith("Installation Path: ", Find<Label>(Row(ui, 201), "installationPathLabel").Text);
             Assert.Equal("Updates (2)", TabText(ui, "tabUpdates"));
             Assert.True(Settings().ResultsHideBeta);
-            ForgetLastScan();
-            using (var atNextStart = new ProgramsControl())
+            Option(ui, "sortAlphabeticallyToolStripMenuItem").PerformClick();
+            Assert.Single(Find<TabPage>(ui, "tabInstalledPrograms").Controls.OfType<InstalledAppsControl>());
+            using (var atNextStart = new ProgramsControl()) // while the scan result is held
             {
                 Assert.False(Option(atNextStart, "includeBetaToolStripMenuItem").Checked);
             }
