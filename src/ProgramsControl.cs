@@ -331,13 +331,16 @@ namespace WellaVio.AppManager
           {
             DisplayToastNotification(string.Format(ResourceManager.GetString(TextString.STR_Notify_2To4Updates0BetaUpdates), updateListControl.ItemCount), NotificationIcon.Info);
           }
-          RefreshStopped();
         }
       }
       catch (Exception ex)
       {
         ex.ToExceptionless().AddTags("potential_comm_error_source", "refresh_completed").Submit();
         if (ApplicationManager.DebugMode) MessageBox.Show(ex.ToString());
+      }
+      finally
+      {
+        RefreshStopped();
       }
     }
 
@@ -785,8 +788,7 @@ namespace WellaVio.AppManager
             {
               this.Invoke(new Action(() =>
               {
-                // RefreshCompleted rebuilds all three lists, and it calls RefreshStopped itself
-                // only when LastResult carries updates.
+                // RefreshCompleted rebuilds all three lists, and it calls RefreshStopped itself.
                 RefreshCompleted();
               }));
             }

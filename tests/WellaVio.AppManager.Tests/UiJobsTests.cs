@@ -606,6 +606,26 @@ namespace WellaVio.AppManager.Tests
         }
 
         [Fact]
+        public void AScanCompletedWithoutAResultStillEndsTheScan()
+        {
+            Prepare();
+            EventHandler<UpdateChecker.StatusChangedEventArgs> noResult = (sender, e) => { if (e.NewStatus == UpdateChecker.Status.Completed) ForgetLastScan(); };
+            UpdateChecker.Instance.StatusChanged += noResult; // before the window's handler
+            try
+            {
+                main = new MainForm();
+                main.Show();
+                var ui = Field<ProgramsControl>(main, "controlPrograms");
+                PumpUntil(() => ScanStopped(ui), () => Find<Label>(ui, "lblStatus").Text);
+                Assert.Equal("Updates (0)", TabText(ui, "tabUpdates"));
+            }
+            finally
+            {
+                UpdateChecker.Instance.StatusChanged -= noResult;
+            }
+        }
+
+        [Fact]
         public void WithTheServiceGoneADownloadFailsWithAMessageAndTheScanShowsTheError()
         {
             ProgramsControl ui = OpenMain();
