@@ -14,10 +14,9 @@ namespace WellaVio.AppManager.Util
             byte[] bytes = System.Convert.FromBase64String(base64Data);
             Image image = null;
 
-            using (MemoryStream ms = new MemoryStream(bytes))
-            {
-                image = Image.FromStream(ms);
-            }
+            // The image reads from its stream for as long as it lives, so the stream stays open.
+            MemoryStream ms = new MemoryStream(bytes);
+            image = Image.FromStream(ms);
 
             return image;
         }
