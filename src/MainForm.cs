@@ -201,7 +201,7 @@ namespace WellaVio.AppManager
 
         private void UpdateTileIconImage(int count)
         {
-            var bmp = Resources.apps_white_48x58;
+            var bmp = this.StyleManager.Style == MetroColorStyle.White ? Resources.apps_blue_48x58 : Resources.apps_white_48x58;
             var screenBitmap = new Bitmap(bmp);
             Graphics g = Graphics.FromImage(screenBitmap);
 
