@@ -214,8 +214,8 @@ namespace WellaVio.AppManager
                 BackColor = Color.FromArgb(248, 248, 248)
             };
 
-            // Each load is given the row's position. The icon is later written to the bindingList
-            // item at that same position.
+            // Each load is given the row's item. The icon is later written to that item, wherever
+            // sorting has moved it.
             int rowIndex = 0;
             foreach (DataGridViewRow row in gridInstalled.Rows)
             {
@@ -251,9 +251,10 @@ namespace WellaVio.AppManager
         /// <summary>
         /// The icon is scaled to 16x16 to fit the 24-pixel icon column.
         /// </summary>
-        private void InstalledIconLoaded(Image icon, int index)
+        private void InstalledIconLoaded(Image icon, InstalledAppDisplayWrapper installed)
         {            
-            bindingList[index].IconImage = icon.GetThumbnailImage(16, 16, null, IntPtr.Zero);
+            installed.IconImage = icon.GetThumbnailImage(16, 16, null, IntPtr.Zero);
+            icon.Dispose();
         }
 
         /// <summary>
@@ -358,7 +359,7 @@ namespace WellaVio.AppManager
 
                                 if (bmp != null)
                                 {
-                                    InstalledIconLoaded(bmp, index);
+                                    InstalledIconLoaded(bmp, installed);
                                     iconFound = true;
                                 }
                             }
@@ -375,7 +376,7 @@ namespace WellaVio.AppManager
                     // The default application icon is used when no file icon was loaded.
                     if (!iconFound)
                     {
-                        InstalledIconLoaded(Properties.Resources.default_application_icon, index);
+                        InstalledIconLoaded(Properties.Resources.default_application_icon, installed);
                     }
                 }
                 catch (Exception)
