@@ -213,6 +213,7 @@ namespace WellaVio.AppManager
         {
           //If it's the item in question, DownloadAndRun!
           programItem.ControlMode = ProgramItemControl.Mode.DownloadAndRun;
+          programItem.ShowInstallationPath = _showInstallationPath;
           continue;
         }
         else
@@ -379,6 +380,7 @@ namespace WellaVio.AppManager
       int index = metroPanel1.Controls.IndexOf(item);
       metroPanel1.Controls.Remove(item);
       itemCount--;
+      lastY -= item.Height;
 
       // Later controls in the collection move up by their own height. This assumes the collection
       // order matches the top-to-bottom order.

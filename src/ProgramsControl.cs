@@ -521,17 +521,17 @@ namespace WellaVio.AppManager
     {
       if (updateListControl != null)
       {
-        updateListControl.ProgramItemUpdateStatus += ProgramItemControl_UpdateStatus;
+        updateListControl.ProgramItemUpdateStatus -= ProgramItemControl_UpdateStatus;
         updateListControl = null;
       }
       if (ignoredListControl != null)
       {
-        ignoredListControl.ProgramItemUpdateStatus += ProgramItemControl_UpdateStatus;
+        ignoredListControl.ProgramItemUpdateStatus -= ProgramItemControl_UpdateStatus;
         ignoredListControl = null;
       }
       if (installedListControl != null)
       {
-        installedListControl.ProgramItemUpdateStatus += ProgramItemControl_UpdateStatus;
+        installedListControl.ProgramItemUpdateStatus -= ProgramItemControl_UpdateStatus;
         installedListControl = null;
       }
     }
