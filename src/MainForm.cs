@@ -232,11 +232,13 @@ namespace WellaVio.AppManager
                 stringF.Dispose();
             }
 
+            Image oldImage = this.tileUpdates.TileImage;
             this.tileUpdates.TileImage = screenBitmap;
             this.tileUpdates.Refresh();
 
             g.Dispose();
             bmp.Dispose();
+            if (oldImage != null) oldImage.Dispose();
         }
 
         private void UpdateTrayIconImage(int tileCount)

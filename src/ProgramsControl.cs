@@ -1034,6 +1034,7 @@ namespace WellaVio.AppManager
 
       testy.Updates = _updates;
       testy.ShowDialog();
+      testy.Dispose();
 
       this.updateListControl.AddScrollFilter();
       this.ignoredListControl.AddScrollFilter();

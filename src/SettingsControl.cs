@@ -501,6 +501,7 @@ namespace WellaVio.AppManager
                         _locationListRecursion.Add(recursionSetting);
                     }
                 }
+                recursionForm.Dispose();
 
                 // A duplicate folder leaves the dirty flag as it was.
                 IsDirty = IsDirty || !addDuplicateFolder;
