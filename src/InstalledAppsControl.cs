@@ -219,7 +219,7 @@ namespace WellaVio.AppManager
             int rowIndex = 0;
             foreach (DataGridViewRow row in gridInstalled.Rows)
             {
-                InstalledIconLoadAsync(bindingList[rowIndex], rowIndex);
+                InstalledIconLoadAsync(bindingList[rowIndex]);
                 rowIndex++;
             }
         }
@@ -261,7 +261,7 @@ namespace WellaVio.AppManager
         /// This runs on a pool thread so slow icon files don't hold up the grid. Any exception is
         /// swallowed, and the row is left without an icon.
         /// </summary>
-        private void InstalledIconLoadAsync(InstalledAppDisplayWrapper installed, int index)
+        private void InstalledIconLoadAsync(InstalledAppDisplayWrapper installed)
         {            
             Task.Factory.StartNew(() =>
             {
