@@ -91,7 +91,7 @@ namespace WellaVio.AppManager.Core
             _operationInProgress = true;
             OnStatusUpdate(Status.StartingDownload, 0);
             string fileName = "";
-            string localZipFile = "";
+            string localSetupFile = "";
             string installDirectory = "";
             int progressPercentage = 0;
 
@@ -133,22 +133,22 @@ namespace WellaVio.AppManager.Core
                     {
                         fileName = tokens[tokens.Length - 1];
                     }
-                    localZipFile = Path.Combine(installDirectory, fileName);
+                    localSetupFile = Path.Combine(installDirectory, fileName);
                     using (HttpResponseMessage httpResponseMessage = httpResponseMessageTask.Result)
-                    using (FileStream fileStream = new FileStream(localZipFile, System.IO.FileMode.CreateNew))
+                    using (FileStream fileStream = new FileStream(localSetupFile, System.IO.FileMode.CreateNew))
                     {
                         using (Task<Stream> streamTask = httpResponseMessageTask.Result.Content.ReadAsStreamAsync())
                         {
                             //Read the stream.
                             //Read the response headers for the content length.
                             long? fileLength = httpResponseMessageTask.Result.Content.Headers.ContentLength;
-                            int setLength = 0;
+                            int downloadedLength = 0;
                             //Define our buffer size.
                             int bufferSize = 1024;
                             byte[] buffer = new byte[bufferSize];
                             while (true)
                             {
-                                progressPercentage = (fileLength.HasValue && fileLength.Value > 0) ? (int)((setLength * 100.0) / (fileLength.Value)) : 0;
+                                progressPercentage = (fileLength.HasValue && fileLength.Value > 0) ? (int)((downloadedLength * 100.0) / (fileLength.Value)) : 0;
                                 OnStatusUpdate(Status.BlockDownloaded, progressPercentage, fileName);
                                 if (cancellationToken.IsCancellationRequested)
                                 {
@@ -164,7 +164,7 @@ namespace WellaVio.AppManager.Core
                                     break;
                                 }
                                 fileStream.Write(buffer, 0, bytesRead);
-                                setLength = setLength + bytesRead;
+                                downloadedLength = downloadedLength + bytesRead;
                             }
                             streamTask.Wait();
                         }
@@ -188,7 +188,7 @@ namespace WellaVio.AppManager.Core
             
             try
             {
-                Process.Start(localZipFile);
+                Process.Start(localSetupFile);
             }
             catch (Exception)
             {

@@ -451,7 +451,7 @@ namespace WellaVio.AppManager.Core
 
             Scanner scanner = new Scanner();
             scanner.ApplicationVersion = this.ApplicationVersion;
-            scanner.CustomFolders = settings.CustomerFoldersRaw;
+            scanner.CustomFolders = settings.CustomFoldersRaw;
             scanner.DebugMode = ApplicationManager.DebugMode;
             scanner.ResultDetailed = true;
             scanner.ResultHideBeta = false;

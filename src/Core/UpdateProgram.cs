@@ -83,14 +83,14 @@ namespace WellaVio.AppManager.Core
                     Directory.CreateDirectory(folder);
                 }
 
-                HttpClientHandler hch = new HttpClientHandler();
-                hch.Proxy = WebProxyFactory.GetProxy();
+                HttpClientHandler httpClientHandler = new HttpClientHandler();
+                httpClientHandler.Proxy = WebProxyFactory.GetProxy();
 
-                using (HttpClient hc = new HttpClient(hch))
+                using (HttpClient httpClient = new HttpClient(httpClientHandler))
                 {
-                    hc.DefaultRequestHeaders.UserAgent.ParseAdd(ApplicationManager.DownloadManagerUserAgent);
+                    httpClient.DefaultRequestHeaders.UserAgent.ParseAdd(ApplicationManager.DownloadManagerUserAgent);
 
-                    using (Task<HttpResponseMessage> sendTask = hc.GetAsync(url, HttpCompletionOption.ResponseHeadersRead))
+                    using (Task<HttpResponseMessage> sendTask = httpClient.GetAsync(url, HttpCompletionOption.ResponseHeadersRead))
                     {
                         sendTask.Wait();
 

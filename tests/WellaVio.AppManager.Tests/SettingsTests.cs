@@ -28,7 +28,7 @@ namespace WellaVio.AppManager.Tests
             Assert.Empty(first.CustomFolders);
             Assert.Empty(first.IgnoreFiles);
             Assert.Empty(first.IgnorePrograms);
-            Assert.Equal("", first.CustomerFoldersRaw);
+            Assert.Equal("", first.CustomFoldersRaw);
             Assert.Equal(first.ClientId, repository.Load().ClientId);
         }
 
@@ -55,7 +55,7 @@ namespace WellaVio.AppManager.Tests
             Assert.Equal(Setting.ProxyMode.ManualConfiguration, loaded.ProxySetting);
             Assert.Equal(8080, loaded.ProxyPort);
             Assert.True(loaded.MinimizeOnClose);
-            Assert.Equal("/data/one|R\r\n/data/two|I\r\n/data/three|F", loaded.CustomerFoldersRaw);
+            Assert.Equal("/data/one|R\r\n/data/two|I\r\n/data/three|F", loaded.CustomFoldersRaw);
             Assert.Equal(new[] { Setting.CustomFolder.RecursionMode.AllSubfolders, Setting.CustomFolder.RecursionMode.IntelliScan, Setting.CustomFolder.RecursionMode.NoRecursion },
                          loaded.CustomFolders.Select(f => f.Recursion).ToArray());
             Assert.Equal("/data/two", loaded.CustomFolders[1].Path);

@@ -20,7 +20,7 @@ namespace WellaVio.AppManager.Core.Entities
         public class CustomFolder : ICloneable
         {
             /// <summary>
-            /// How each mode is stored is decided by the repository that fills CustomerFoldersRaw.
+            /// How each mode is stored is decided by the repository that fills CustomFoldersRaw.
             /// </summary>
             public enum RecursionMode
             {
@@ -89,7 +89,7 @@ namespace WellaVio.AppManager.Core.Entities
         /// </summary>
         /// <remarks>This value is used internally, and preserves the folder recursion suffixes stored in the db.
         /// Print out the value to see a string like ‘C:\folder1|R\r\nD:\|R\r\nE:\|R’.</remarks>
-        public string CustomerFoldersRaw { get; set; }
+        public string CustomFoldersRaw { get; set; }
 
         public List<int> IgnorePrograms { get; set; }
 

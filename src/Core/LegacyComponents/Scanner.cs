@@ -274,19 +274,19 @@ namespace WellaVio.AppManager.Core.LegacyComponents
 
         private ScanResultsProgramRegistryResult ProcessReg(string sHive, string sKey, string[] sValues)
         {
-            Microsoft.Win32.RegistryKey regHKLM = null;
+            Microsoft.Win32.RegistryKey hiveKey = null;
             ScanResultsProgramRegistryResult res = new ScanResultsProgramRegistryResult();
 
             switch (sHive.ToLower())
             {
                 case "hklm":
-                    regHKLM = Microsoft.Win32.Registry.LocalMachine;
+                    hiveKey = Microsoft.Win32.Registry.LocalMachine;
                     break;
                 case "hkcu":
-                    regHKLM = Microsoft.Win32.Registry.CurrentUser;
+                    hiveKey = Microsoft.Win32.Registry.CurrentUser;
                     break;
                 case "hkcr":
-                    regHKLM = Microsoft.Win32.Registry.ClassesRoot;
+                    hiveKey = Microsoft.Win32.Registry.ClassesRoot;
                     break;
                 // An unknown hive returns an empty result rather than null, and the caller still
                 // adds it.
@@ -299,7 +299,7 @@ namespace WellaVio.AppManager.Core.LegacyComponents
             Microsoft.Win32.RegistryKey reg = null;
             try
             {
-                reg = regHKLM.OpenSubKey(sKey, false);
+                reg = hiveKey.OpenSubKey(sKey, false);
                 // A missing key, or one that cannot be opened, yields null so nothing is recorded.
                 if (reg == null)
                 {

@@ -76,8 +76,8 @@ namespace WellaVio.AppManager.Core.Repositories.Registry
                 setting.ResultsHideBeta = GetBool(key, "ResultsHideBeta", false);
                 setting.ResultsDetailed = GetBool(key, "ResultsDetailed", false);
                 setting.ResultsSortOrder = GetInt(key, "ResultsSortOrder", 0);
-                setting.CustomerFoldersRaw = GetString(key, "CustomFolders") ?? "";
-                setting.CustomFolders = ParseCustomFolders(setting.CustomerFoldersRaw);
+                setting.CustomFoldersRaw = GetString(key, "CustomFolders") ?? "";
+                setting.CustomFolders = ParseCustomFolders(setting.CustomFoldersRaw);
                 setting.IgnorePrograms = ParseIds(GetString(key, "IgnorePrograms"));
                 setting.IgnoreFiles = ParseIds(GetString(key, "IgnoreFiles"));
                 setting.CloseIfNoUpdatesFound = GetBool(key, "CloseIfNoUpdatesFound", false);
@@ -130,9 +130,9 @@ namespace WellaVio.AppManager.Core.Repositories.Registry
                 key.SetValue("ResultsSortOrder", setting.ResultsSortOrder, RegistryValueKind.DWord);
                 if (setting.CustomFolders != null)
                 {
-                    setting.CustomerFoldersRaw = FormatCustomFolders(setting.CustomFolders);
+                    setting.CustomFoldersRaw = FormatCustomFolders(setting.CustomFolders);
                 }
-                SetString(key, "CustomFolders", setting.CustomerFoldersRaw);
+                SetString(key, "CustomFolders", setting.CustomFoldersRaw);
                 SetBool(key, "CloseIfNoUpdatesFound", setting.CloseIfNoUpdatesFound);
                 SetBool(key, "UpdateInProgress", setting.UpdateInProgress);
                 SetString(key, "WebServiceUrl", setting.WebServiceUrl);
