@@ -143,7 +143,7 @@ namespace WellaVio.AppManager.Core
 
             // The check runs on a thread-pool task that is not awaited. Its results reach callers
             // only through StatusChanged and LastResult.
-            var treadTask = System.Threading.Tasks.Task.Factory.StartNew(() => CheckForUpdates(token, requester, scanType));
+            System.Threading.Tasks.Task.Factory.StartNew(() => CheckForUpdates(token, requester, scanType));
         }
 
         public void Cancel()

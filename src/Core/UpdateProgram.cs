@@ -127,7 +127,7 @@ namespace WellaVio.AppManager.Core
 
                                 while (true)
                                 {
-                                    double sectionComplete = totalSize.HasValue && totalSize.Value > 0 ? ((double)totalRead / (double)totalSize.Value) * 100 : 0;
+                                    double sectionComplete = totalSize.HasValue && totalSize.Value > 0 ? ((double)totalRead / totalSize.Value) * 100 : 0;
                                     OnStatusChanged(Status.DownloadingUpdate, requester, sectionComplete, fileName);
                                     if (cancellationToken.IsCancellationRequested)
                                     {
@@ -219,7 +219,7 @@ namespace WellaVio.AppManager.Core
         {
             cancellationTokenSource = new CancellationTokenSource();
             CancellationToken token = cancellationTokenSource.Token;
-            var task = Task.Factory.StartNew(() =>
+            Task.Factory.StartNew(() =>
             {
                 DoUpdateProgram(url, token, requester);
             });
@@ -228,7 +228,7 @@ namespace WellaVio.AppManager.Core
         public void ExecuteInstallerAsync(string installerFilePath, Guid requester)
         {
             cancellationTokenSource = new CancellationTokenSource();
-            var task = Task.Factory.StartNew(() =>
+            Task.Factory.StartNew(() =>
             {
                 ExecuteInstaller(installerFilePath, requester);
             });

@@ -70,9 +70,6 @@ namespace WellaVio.AppManager.Core.LegacyComponents
         {
             ScanResultsRequest oResults = new ScanResultsRequest();
 
-            Stopwatch x = new Stopwatch();
-            x.Start();
-
             // An empty list returns null, as an XML error does. On cancellation the result is
             // empty but not null.
             if ((definitions != null) && (definitions.Count == 0))
@@ -310,10 +307,6 @@ namespace WellaVio.AppManager.Core.LegacyComponents
             {
                 return null;
             }
-
-#pragma warning disable 219
-            StringBuilder sIDString = new StringBuilder();
-#pragma warning restore 219
 
             res.Hive = sHive;
             res.Key = sKey;
@@ -606,7 +599,7 @@ namespace WellaVio.AppManager.Core.LegacyComponents
             DisplayDevice iDevice = new DisplayDevice();
 
             // The API reads cb to learn the structure size, so it must be set before the call.
-            iDevice.cb = System.Convert.ToInt32(Marshal.SizeOf(iDevice));
+            iDevice.cb = Marshal.SizeOf(iDevice);
             iDevice.DeviceName = new string('\0', 32);
             iDevice.DeviceString = new string('\0', 128);
             iDevice.DeviceID = new string('\0', 128);
@@ -622,7 +615,6 @@ namespace WellaVio.AppManager.Core.LegacyComponents
                 List<string> collResults = new List<string>();
                 int dev = 0;
                 int i = 1;
-                string sResults = null;
                 DisplayDevice iDevice = EmptyDisp();
 
                 // EnumDisplayDevices returns 0 once the index passes the last device, which ends
@@ -636,8 +628,7 @@ namespace WellaVio.AppManager.Core.LegacyComponents
                         // Entries with an empty DeviceID are skipped but still advance the index.
                         if (!string.IsNullOrEmpty(iDevice.DeviceID))
                         {
-                            sResults = iDevice.DeviceString.Trim();
-                            collResults.Add(sResults);
+                            collResults.Add(iDevice.DeviceString.Trim());
                         }
                         dev += 1;
                     }
