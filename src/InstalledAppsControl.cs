@@ -203,7 +203,7 @@ namespace WellaVio.AppManager
             // Handlers are attached before DataSource is set, so the first binding already raises
             // them.
             gridInstalled.DataBindingComplete += gridInstalled_DataBindingComplete;
-            gridInstalled.ColumnHeaderMouseClick += dataGridView1_ColumnHeaderMouseClick;
+            gridInstalled.ColumnHeaderMouseClick += gridInstalled_ColumnHeaderMouseClick;
             gridInstalled.CellFormatting += gridInstalled_CellFormatting;
             gridInstalled.DataSource = bindingList;
 
@@ -429,7 +429,7 @@ namespace WellaVio.AppManager
         /// Clicking the column already sorted ascending flips it to descending. Any other click
         /// sorts ascending and clears the previous column's glyph.
         /// </summary>
-        private void dataGridView1_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void gridInstalled_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             DataGridViewColumn newColumn = gridInstalled.Columns[e.ColumnIndex];
             DataGridViewColumn oldColumn = gridInstalled.SortedColumn;

@@ -95,7 +95,7 @@ namespace WellaVio.AppManager
             this.tileUpdates.TileTextFontSize = MetroFramework.MetroTileTextSize.Tall;
             this.tileUpdates.UseSelectable = true;
             this.tileUpdates.UseTileImage = true;
-            this.tileUpdates.Click += new System.EventHandler(this.tilePrograms_Click);
+            this.tileUpdates.Click += new System.EventHandler(this.tileUpdates_Click);
             // 
             // panel2
             // 

@@ -312,7 +312,7 @@ namespace WellaVio.AppManager
             SetActiveTile(this.tileSettings);
         }
 
-        private void tilePrograms_Click(object sender, EventArgs e)
+        private void tileUpdates_Click(object sender, EventArgs e)
         {
             this.controlPrograms.SetAsMainContent(this.panel2, this.metroStyleManager);
             this.controlPrograms.RelatedTile = this.tileUpdates;
@@ -348,7 +348,7 @@ namespace WellaVio.AppManager
             // subscribe to culture changes (automatically unsubscribes when form is closed)
             ResourceManager.Subscribe(this);
 
-            this.tilePrograms_Click(null, null);
+            this.tileUpdates_Click(null, null);
 
             Icon = new Icon(this.GetType(), "blueIconSet.ico");
             this.notifyIcon.Icon = this.Icon;

@@ -150,7 +150,7 @@ namespace WellaVio.AppManager
       this.includeBetaToolStripMenuItem.Name = "includeBetaToolStripMenuItem";
       this.includeBetaToolStripMenuItem.Size = new System.Drawing.Size(250, 22);
       this.includeBetaToolStripMenuItem.Text = "Include Beta Updates";
-      this.includeBetaToolStripMenuItem.Click += new System.EventHandler(this.includeBetaToolStripMenuItem_CheckedChanged);
+      this.includeBetaToolStripMenuItem.Click += new System.EventHandler(this.includeBetaToolStripMenuItem_Click);
       // 
       // showInstallPathToolStripMenuItem
       // 
@@ -203,7 +203,7 @@ namespace WellaVio.AppManager
       this.displayOptionsLink.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
       this.displayOptionsLink.UseSelectable = true;
       this.displayOptionsLink.UseStyleColors = true;
-      this.displayOptionsLink.Click += new System.EventHandler(this.metroLink1_Click);
+      this.displayOptionsLink.Click += new System.EventHandler(this.displayOptionsLink_Click);
       // 
       // tmrRefreshResults
       // 
@@ -235,7 +235,7 @@ namespace WellaVio.AppManager
       this.Controls.Add(this.lblStatus);
       this.Name = "ProgramsControl";
       this.Size = new System.Drawing.Size(577, 471);
-      this.Load += new System.EventHandler(this.UpdatesControl_Load);
+      this.Load += new System.EventHandler(this.ProgramsControl_Load);
       this.tabControl.ResumeLayout(false);
       this.displayOptionsContextMenu.ResumeLayout(false);
       this.ResumeLayout(false);

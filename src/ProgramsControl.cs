@@ -312,9 +312,9 @@ namespace WellaVio.AppManager
     {
       try
       {
-        // This calls the private Refresh, not Control.Refresh. It must run before the counts
-        // below, because it replaces updateListControl, and ItemCount is read from the new list.
-        this.Refresh();
+        // This must run before the counts below, because it replaces updateListControl, and
+        // ItemCount is read from the new list.
+        this.RefreshListsAndFocus();
 
         var refreshed = UpdateChecker.Instance.LastResult;
         if (refreshed != null && refreshed.Updates != null)
@@ -344,7 +344,7 @@ namespace WellaVio.AppManager
       }
     }
 
-    private void Refresh()
+    private void RefreshListsAndFocus()
     {
       RefreshLists();
       tabControl.SelectedTab.Controls[0].Focus();
@@ -602,7 +602,7 @@ namespace WellaVio.AppManager
       }
     }
 
-    private void UpdatesControl_Load(object sender, EventArgs e)
+    private void ProgramsControl_Load(object sender, EventArgs e)
     {
 
       // Registering with the ResourceManager makes UpdateContent run on culture changes, and Key
@@ -928,7 +928,7 @@ namespace WellaVio.AppManager
       MetroButtonExtensions.ClearHighlight(btnAction);
     }
 
-    private void metroLink1_Click(object sender, EventArgs e)
+    private void displayOptionsLink_Click(object sender, EventArgs e)
     {
       Point pos = displayOptionsLink.Location;
       // The point is the link's bottom-right corner moved 3 pixels in. The menu drops down and to
@@ -940,10 +940,9 @@ namespace WellaVio.AppManager
     }
 
     /// <summary>
-    /// This is wired to Click with CheckOnClick, so Checked has already been toggled when this
-    /// runs.
+    /// With CheckOnClick, Checked has already been toggled when this runs.
     /// </summary>
-    private void includeBetaToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+    private void includeBetaToolStripMenuItem_Click(object sender, EventArgs e)
     {
       settingsChanged = true; 
       RefreshUpdateList();

@@ -203,7 +203,7 @@ namespace WellaVio.AppManager
             this.lnkOpenDownloadPath.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lnkOpenDownloadPath.UseSelectable = true;
             this.lnkOpenDownloadPath.UseStyleColors = true;
-            this.lnkOpenDownloadPath.Click += new System.EventHandler(this.lnkDownloadPath_Click);
+            this.lnkOpenDownloadPath.Click += new System.EventHandler(this.lnkOpenDownloadPath_Click);
             // 
             // lblDownloadToCaption
             // 
@@ -345,7 +345,7 @@ namespace WellaVio.AppManager
             this.btnAddLocation.TabIndex = 4;
             this.btnAddLocation.Text = "Add";
             this.btnAddLocation.UseSelectable = true;
-            this.btnAddLocation.Click += new System.EventHandler(this.btnAdd_Click);
+            this.btnAddLocation.Click += new System.EventHandler(this.btnAddLocation_Click);
             // 
             // gridLocations
             // 
@@ -471,7 +471,7 @@ namespace WellaVio.AppManager
             this.btnConnectionTest.Text = "Test Your Connection";
             this.btnConnectionTest.UseSelectable = true;
             this.btnConnectionTest.UseStyleColors = true;
-            this.btnConnectionTest.Click += new System.EventHandler(this.btnTestConnection_Click);
+            this.btnConnectionTest.Click += new System.EventHandler(this.btnConnectionTest_Click);
             // 
             // txtConnectionDomain
             // 

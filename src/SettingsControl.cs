@@ -438,7 +438,7 @@ namespace WellaVio.AppManager
             ResetAllChanges();
         }
 
-        private void btnAdd_Click(object sender, EventArgs e)
+        private void btnAddLocation_Click(object sender, EventArgs e)
         {
             var addDuplicateFolder = false;
             // Scan folders must already exist, so the New Folder button is hidden here. It is
@@ -653,7 +653,7 @@ namespace WellaVio.AppManager
             return mode;
         }
 
-        private void btnTestConnection_Click(object sender, EventArgs e)
+        private void btnConnectionTest_Click(object sender, EventArgs e)
         {
             // The button is disabled during the synchronous check so it cannot be clicked again.
             // It is re-enabled only after the result box is closed.
@@ -779,7 +779,7 @@ namespace WellaVio.AppManager
             IsDirty = true;
         }
 
-        private void lnkDownloadPath_Click(object sender, EventArgs e)
+        private void lnkOpenDownloadPath_Click(object sender, EventArgs e)
         {
             try
             {
