@@ -35,7 +35,7 @@ namespace WellaVio.AppManager
 
         private IContainer components;
         private MetroGrid gridInstalled;
-        private Panel panel1;
+        private Panel panelGrid;
 
         private BindingList<InstalledAppDisplayWrapper> bindingList;
 
@@ -61,9 +61,9 @@ namespace WellaVio.AppManager
             DataGridViewCellStyle defaultStyle = new DataGridViewCellStyle();
             DataGridViewCellStyle rowHeadersStyle = new DataGridViewCellStyle();
             this.gridInstalled = new MetroGrid();
-            this.panel1 = new Panel();
+            this.panelGrid = new Panel();
             ((ISupportInitialize)this.gridInstalled).BeginInit();
-            this.panel1.SuspendLayout();
+            this.panelGrid.SuspendLayout();
             this.SuspendLayout();
             // 
             // gridInstalled
@@ -116,26 +116,26 @@ namespace WellaVio.AppManager
             this.gridInstalled.Size = new Size(586, 451);
             this.gridInstalled.TabIndex = 1;
             // 
-            // panel1
+            // panelGrid
             // 
-            this.panel1.Controls.Add(this.gridInstalled);
-            this.panel1.Dock = DockStyle.Fill;
-            this.panel1.Location = new Point(10, 10);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(586, 451);
-            this.panel1.TabIndex = 2;
+            this.panelGrid.Controls.Add(this.gridInstalled);
+            this.panelGrid.Dock = DockStyle.Fill;
+            this.panelGrid.Location = new Point(10, 10);
+            this.panelGrid.Name = "panelGrid";
+            this.panelGrid.Size = new Size(586, 451);
+            this.panelGrid.TabIndex = 2;
             // 
             // InstalledAppsControl
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.AutoScroll = true;
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.panelGrid);
             this.Name = "InstalledAppsControl";
             this.Padding = new Padding(10, 10, 0, 0);
             this.Size = new Size(596, 461);
             ((ISupportInitialize)this.gridInstalled).EndInit();
-            this.panel1.ResumeLayout(false);
+            this.panelGrid.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 

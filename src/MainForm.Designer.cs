@@ -3,13 +3,13 @@ namespace WellaVio.AppManager
     partial class MainForm
     {
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Panel panelTiles;
+        private System.Windows.Forms.Panel panelContent;
         private MetroFramework.Controls.MetroTile tileSettings;
         private MetroFramework.Controls.MetroTile tileUpdates;
         private MetroFramework.Components.MetroStyleManager metroStyleManager;
         private MetroFramework.Components.MetroStyleExtender metroStyleExtender;
-        private MetroFramework.Components.MetroToolTip metroToolTip1;
+        private MetroFramework.Components.MetroToolTip metroToolTip;
         private System.Windows.Forms.PictureBox advertPictureBox;
         private System.Windows.Forms.Timer tmrCallHome;
         private System.Windows.Forms.Panel adPanel;
@@ -35,13 +35,13 @@ namespace WellaVio.AppManager
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.panelTiles = new System.Windows.Forms.Panel();
             this.tileSettings = new MetroFramework.Controls.MetroTile();
             this.tileUpdates = new MetroFramework.Controls.MetroTile();
-            this.panel2 = new System.Windows.Forms.Panel();
+            this.panelContent = new System.Windows.Forms.Panel();
             this.metroStyleManager = new MetroFramework.Components.MetroStyleManager(this.components);
             this.metroStyleExtender = new MetroFramework.Components.MetroStyleExtender(this.components);
-            this.metroToolTip1 = new MetroFramework.Components.MetroToolTip();
+            this.metroToolTip = new MetroFramework.Components.MetroToolTip();
             this.tmrCallHome = new System.Windows.Forms.Timer(this.components);
             this.adPanel = new System.Windows.Forms.Panel();
             this.adPictureBox = new System.Windows.Forms.PictureBox();
@@ -51,21 +51,21 @@ namespace WellaVio.AppManager
             this.menuItemTrayRestore = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemTrayExit = new System.Windows.Forms.ToolStripMenuItem();
             this.debugModeLabel = new MetroFramework.Controls.MetroLabel();
-            this.panel1.SuspendLayout();
+            this.panelTiles.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.metroStyleManager)).BeginInit();
             this.adPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.adPictureBox)).BeginInit();
             this.ctxtMenuTray.SuspendLayout();
             this.SuspendLayout();
             // 
-            // panel1
+            // panelTiles
             // 
-            this.panel1.Controls.Add(this.tileSettings);
-            this.panel1.Controls.Add(this.tileUpdates);
-            this.panel1.Location = new System.Drawing.Point(23, 63);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(134, 472);
-            this.panel1.TabIndex = 0;
+            this.panelTiles.Controls.Add(this.tileSettings);
+            this.panelTiles.Controls.Add(this.tileUpdates);
+            this.panelTiles.Location = new System.Drawing.Point(23, 63);
+            this.panelTiles.Name = "panelTiles";
+            this.panelTiles.Size = new System.Drawing.Size(134, 472);
+            this.panelTiles.TabIndex = 0;
             // 
             // tileSettings
             // 
@@ -97,22 +97,22 @@ namespace WellaVio.AppManager
             this.tileUpdates.UseTileImage = true;
             this.tileUpdates.Click += new System.EventHandler(this.tileUpdates_Click);
             // 
-            // panel2
+            // panelContent
             // 
-            this.panel2.Location = new System.Drawing.Point(163, 64);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(588, 471);
-            this.panel2.TabIndex = 1;
+            this.panelContent.Location = new System.Drawing.Point(163, 64);
+            this.panelContent.Name = "panelContent";
+            this.panelContent.Size = new System.Drawing.Size(588, 471);
+            this.panelContent.TabIndex = 1;
             // 
             // metroStyleManager
             // 
             this.metroStyleManager.Owner = this;
             // 
-            // metroToolTip1
+            // metroToolTip
             // 
-            this.metroToolTip1.Style = MetroFramework.MetroColorStyle.Blue;
-            this.metroToolTip1.StyleManager = null;
-            this.metroToolTip1.Theme = MetroFramework.MetroThemeStyle.Light;
+            this.metroToolTip.Style = MetroFramework.MetroColorStyle.Blue;
+            this.metroToolTip.StyleManager = null;
+            this.metroToolTip.Theme = MetroFramework.MetroThemeStyle.Light;
             // 
             // adPanel
             // 
@@ -195,8 +195,8 @@ namespace WellaVio.AppManager
             this.Controls.Add(this.debugModeLabel);
             this.Controls.Add(this.adPanel);
             this.Controls.Add(this.versionLabel);
-            this.Controls.Add(this.panel2);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.panelContent);
+            this.Controls.Add(this.panelTiles);
             this.MaximizeBox = false;
             this.Name = "MainForm";
             this.Resizable = false;
@@ -207,7 +207,7 @@ namespace WellaVio.AppManager
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
             this.Load += new System.EventHandler(this.MainForm_Load);
             this.Resize += new System.EventHandler(this.MainForm_Resize);
-            this.panel1.ResumeLayout(false);
+            this.panelTiles.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.metroStyleManager)).EndInit();
             this.adPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.adPictureBox)).EndInit();

@@ -125,7 +125,7 @@ namespace WellaVio.AppManager
 
         private void AddPanelBorders()
         {
-            var borderExtenderLeft = new PanelBorderExtender(this.panel1);
+            var borderExtenderLeft = new PanelBorderExtender(this.panelTiles);
             borderExtenderLeft.Border = PanelBorderExtender.BorderType.Right;
             borderExtenderLeft.Padding = new System.Windows.Forms.Padding(0, 10, 0, 10);
             this.panelBorderExtenders.Add(borderExtenderLeft);
@@ -194,7 +194,7 @@ namespace WellaVio.AppManager
 
         private void InstallAppManagerUpdate()
         {
-            this.controlSelfUpdate.SetAsMainContent(this.panel2, this.metroStyleManager);
+            this.controlSelfUpdate.SetAsMainContent(this.panelContent, this.metroStyleManager);
             this.controlSelfUpdate.RelatedTile = null;
             this.controlSelfUpdate.Start(this.LastAppManagerUpdateUrl);
         }
@@ -308,13 +308,13 @@ namespace WellaVio.AppManager
 
         private void tileSettings_Click(object sender, EventArgs e)
         {
-            this.controlSettings.SetAsMainContent(this.panel2, this.metroStyleManager);
+            this.controlSettings.SetAsMainContent(this.panelContent, this.metroStyleManager);
             SetActiveTile(this.tileSettings);
         }
 
         private void tileUpdates_Click(object sender, EventArgs e)
         {
-            this.controlPrograms.SetAsMainContent(this.panel2, this.metroStyleManager);
+            this.controlPrograms.SetAsMainContent(this.panelContent, this.metroStyleManager);
             this.controlPrograms.RelatedTile = this.tileUpdates;
             SetActiveTile(this.tileUpdates);
         }

@@ -28,31 +28,31 @@ namespace WellaVio.AppManager
     /// </summary>
     private void InitializeComponent()
     {
-            this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
+            this.panelItems = new MetroFramework.Controls.MetroPanel();
             this.SuspendLayout();
             // 
-            // metroPanel1
+            // panelItems
             // 
-            this.metroPanel1.AutoScroll = true;
-            this.metroPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.metroPanel1.HorizontalScrollbar = true;
-            this.metroPanel1.HorizontalScrollbarBarColor = true;
-            this.metroPanel1.HorizontalScrollbarHighlightOnWheel = false;
-            this.metroPanel1.HorizontalScrollbarSize = 10;
-            this.metroPanel1.Location = new System.Drawing.Point(0, 0);
-            this.metroPanel1.Name = "metroPanel1";
-            this.metroPanel1.Size = new System.Drawing.Size(533, 275);
-            this.metroPanel1.TabIndex = 0;
-            this.metroPanel1.VerticalScrollbar = true;
-            this.metroPanel1.VerticalScrollbarBarColor = true;
-            this.metroPanel1.VerticalScrollbarHighlightOnWheel = false;
-            this.metroPanel1.VerticalScrollbarSize = 10;
+            this.panelItems.AutoScroll = true;
+            this.panelItems.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelItems.HorizontalScrollbar = true;
+            this.panelItems.HorizontalScrollbarBarColor = true;
+            this.panelItems.HorizontalScrollbarHighlightOnWheel = false;
+            this.panelItems.HorizontalScrollbarSize = 10;
+            this.panelItems.Location = new System.Drawing.Point(0, 0);
+            this.panelItems.Name = "panelItems";
+            this.panelItems.Size = new System.Drawing.Size(533, 275);
+            this.panelItems.TabIndex = 0;
+            this.panelItems.VerticalScrollbar = true;
+            this.panelItems.VerticalScrollbarBarColor = true;
+            this.panelItems.VerticalScrollbarHighlightOnWheel = false;
+            this.panelItems.VerticalScrollbarSize = 10;
             // 
             // ProgramListControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.metroPanel1);
+            this.Controls.Add(this.panelItems);
             this.Name = "ProgramListControl";
             this.Size = new System.Drawing.Size(533, 275);
             this.Load += new System.EventHandler(this.ProgramListControl_Load);
@@ -62,7 +62,7 @@ namespace WellaVio.AppManager
 
     #endregion
 
-        private MetroFramework.Controls.MetroPanel metroPanel1;
+        private MetroFramework.Controls.MetroPanel panelItems;
         
   }
 }

@@ -38,7 +38,7 @@ namespace WellaVio.AppManager
       _controlMode = mode;
       _showInstallationPath = showInstallationPath;
       SetStyleManager(styleManager);
-      _scrollMessageFilter = new ScrollPanelMessageFilter(metroPanel1);
+      _scrollMessageFilter = new ScrollPanelMessageFilter(panelItems);
     }
 
     int itemCount;
@@ -48,7 +48,7 @@ namespace WellaVio.AppManager
 
     public MetroFramework.Controls.MetroPanel Panel
     {
-      get { return metroPanel1; }
+      get { return panelItems; }
     }
 
     public bool _showInstallationPath;
@@ -199,7 +199,7 @@ namespace WellaVio.AppManager
     /// </summary>
     private void UpdateSubControls()
     {
-      foreach (Control ctrl in metroPanel1.Controls)
+      foreach (Control ctrl in panelItems.Controls)
       {
         
         //NOTE: On an edit, ensure we don't strip other controls from the panel!
@@ -284,14 +284,14 @@ namespace WellaVio.AppManager
         }
         
         control.Top = lastY;
-        control.Width = metroPanel1.ClientRectangle.Width;
+        control.Width = panelItems.ClientRectangle.Width;
 
 
         // The item is wired to its handler before it becomes visible in the panel.
         control.UpdateStatus += ProgramItemControlStatusUpdate;
         control.SetStyleManager(StyleManager);
           
-        metroPanel1.Controls.Add(control);
+        panelItems.Controls.Add(control);
         
         itemCount++;
         lastY += control.Height;
@@ -312,10 +312,10 @@ namespace WellaVio.AppManager
       {
         ProgramItemControl control = new ProgramItemControl(install);
         control.Top = lastY;
-        control.Width = metroPanel1.ClientRectangle.Width;
+        control.Width = panelItems.ClientRectangle.Width;
         control.UpdateStatus += ProgramItemControlStatusUpdate;
 
-        metroPanel1.Controls.Add(control);
+        panelItems.Controls.Add(control);
         itemCount++;
         lastY += control.Height;
       }
@@ -374,21 +374,21 @@ namespace WellaVio.AppManager
     public void RemoveItemFromList(ProgramItemControl item)
     {
 
-      int vscroll = metroPanel1.VerticalScroll.Value;
-      int hscroll = metroPanel1.HorizontalScroll.Value;
-      metroPanel1.VerticalScroll.Value = 0;
-      int index = metroPanel1.Controls.IndexOf(item);
-      metroPanel1.Controls.Remove(item);
+      int vscroll = panelItems.VerticalScroll.Value;
+      int hscroll = panelItems.HorizontalScroll.Value;
+      panelItems.VerticalScroll.Value = 0;
+      int index = panelItems.Controls.IndexOf(item);
+      panelItems.Controls.Remove(item);
       itemCount--;
       lastY -= item.Height;
 
       // Later controls in the collection move up by their own height. This assumes the collection
       // order matches the top-to-bottom order.
-      for (int i = index; i < metroPanel1.Controls.Count; i++)
+      for (int i = index; i < panelItems.Controls.Count; i++)
       {
-        if (metroPanel1.Controls[i].GetType() == typeof(ProgramItemControl))
+        if (panelItems.Controls[i].GetType() == typeof(ProgramItemControl))
         {
-          ProgramItemControl c = (ProgramItemControl)metroPanel1.Controls[i];
+          ProgramItemControl c = (ProgramItemControl)panelItems.Controls[i];
           Point p = c.Location;
           p.Offset(0, -c.Height);
           c.Location = p;
@@ -397,9 +397,9 @@ namespace WellaVio.AppManager
       }
 
       // The old scroll position is restored only if it still fits the shorter content.
-      if (vscroll <= metroPanel1.VerticalScroll.Maximum)
+      if (vscroll <= panelItems.VerticalScroll.Maximum)
       {
-        metroPanel1.VerticalScroll.Value = vscroll;
+        panelItems.VerticalScroll.Value = vscroll;
       }
     }
 
@@ -411,7 +411,7 @@ namespace WellaVio.AppManager
     {
       this.StyleManager = (MetroStyleManager)metroStyleManager.Clone(this);
       this.StyleManager.Owner = this;
-      this.metroPanel1.StyleManager = metroStyleManager;
+      this.panelItems.StyleManager = metroStyleManager;
     }
     private ScrollPanelMessageFilter _scrollMessageFilter;
 

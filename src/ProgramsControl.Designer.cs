@@ -26,7 +26,7 @@ namespace WellaVio.AppManager
       this.displayOptionsContextMenu = new MetroFramework.Controls.MetroContextMenu(this.components);
       this.includeBetaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.showInstallPathToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-      this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+      this.displayOptionsSeparator = new System.Windows.Forms.ToolStripSeparator();
       this.sortResultsByNewestUpdateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.sortByAgeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.sortAlphabeticallyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -133,7 +133,7 @@ namespace WellaVio.AppManager
       this.displayOptionsContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.includeBetaToolStripMenuItem,
             this.showInstallPathToolStripMenuItem,
-            this.toolStripSeparator1,
+            this.displayOptionsSeparator,
             this.sortResultsByNewestUpdateToolStripMenuItem,
             this.sortByAgeToolStripMenuItem,
             this.sortAlphabeticallyToolStripMenuItem});
@@ -160,10 +160,10 @@ namespace WellaVio.AppManager
       this.showInstallPathToolStripMenuItem.Text = "Show Installation Path";
       this.showInstallPathToolStripMenuItem.Click += new System.EventHandler(this.showInstallPathToolStripMenuItem_Click);
       // 
-      // toolStripSeparator1
+      // displayOptionsSeparator
       // 
-      this.toolStripSeparator1.Name = "toolStripSeparator1";
-      this.toolStripSeparator1.Size = new System.Drawing.Size(247, 6);
+      this.displayOptionsSeparator.Name = "displayOptionsSeparator";
+      this.displayOptionsSeparator.Size = new System.Drawing.Size(247, 6);
       // 
       // sortResultsByNewestUpdateToolStripMenuItem
       // 
@@ -252,7 +252,7 @@ namespace WellaVio.AppManager
     private System.Windows.Forms.ToolStripMenuItem includeBetaToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem showInstallPathToolStripMenuItem;
     private MetroFramework.Controls.MetroLink displayOptionsLink;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+    private System.Windows.Forms.ToolStripSeparator displayOptionsSeparator;
     private System.Windows.Forms.ToolStripMenuItem sortAlphabeticallyToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem sortByAgeToolStripMenuItem;
     private MetroFramework.Controls.MetroTabPage tabInstalledPrograms;

@@ -32,11 +32,11 @@ namespace WellaVio.AppManager
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.metroStyleExtender1 = new MetroFramework.Components.MetroStyleExtender(this.components);
+            this.metroStyleExtender = new MetroFramework.Components.MetroStyleExtender(this.components);
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.lblSettings = new MetroFramework.Controls.MetroLabel();
             this.btnCancel = new MetroFramework.Controls.MetroButton();
-            this.metroTabControl1 = new MetroFramework.Controls.MetroTabControl();
+            this.tabControl = new MetroFramework.Controls.MetroTabControl();
             this.tabGeneral = new MetroFramework.Controls.MetroTabPage();
             this.cbMinimizeOnClose = new MetroFramework.Controls.MetroCheckBox();
             this.btnSelectDownloadPath = new MetroFramework.Controls.MetroButton();
@@ -45,11 +45,11 @@ namespace WellaVio.AppManager
             this.lblDownloadToCaption = new MetroFramework.Controls.MetroLabel();
             this.lblDarkMode = new MetroFramework.Controls.MetroLabel();
             this.tglDarkMode = new MetroFramework.Controls.MetroToggle();
-            this.metroLabel3 = new MetroFramework.Controls.MetroLabel();
+            this.lblTheme = new MetroFramework.Controls.MetroLabel();
             this.cboTheme = new MetroFramework.Controls.MetroComboBox();
             this.lblBehaviour = new MetroFramework.Controls.MetroLabel();
             this.lblDownloadsTitle = new MetroFramework.Controls.MetroLabel();
-            this.metroLabel2 = new MetroFramework.Controls.MetroLabel();
+            this.lblUserInterface = new MetroFramework.Controls.MetroLabel();
             this.lblLanguage = new MetroFramework.Controls.MetroLabel();
             this.cbLanguage = new MetroFramework.Controls.MetroComboBox();
             this.tabCustomLocations = new MetroFramework.Controls.MetroTabPage();
@@ -60,7 +60,7 @@ namespace WellaVio.AppManager
             this.colRecurse = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.lblCustomLocationText = new MetroFramework.Controls.MetroLabel();
             this.tabConnection = new MetroFramework.Controls.MetroTabPage();
-            this.metroLabel1 = new MetroFramework.Controls.MetroLabel();
+            this.lblProxySettings = new MetroFramework.Controls.MetroLabel();
             this.btnConnectionTest = new MetroFramework.Controls.MetroButton();
             this.txtConnectionDomain = new MetroFramework.Controls.MetroTextBox();
             this.lblConnectionDomain = new MetroFramework.Controls.MetroLabel();
@@ -82,7 +82,7 @@ namespace WellaVio.AppManager
             this.lblScheduling = new MetroFramework.Controls.MetroLabel();
             this.cbAdvancedStartWithWindows = new MetroFramework.Controls.MetroCheckBox();
             this.btnApply = new MetroFramework.Controls.MetroButton();
-            this.metroTabControl1.SuspendLayout();
+            this.tabControl.SuspendLayout();
             this.tabGeneral.SuspendLayout();
             this.tabCustomLocations.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridLocations)).BeginInit();
@@ -117,21 +117,21 @@ namespace WellaVio.AppManager
             this.btnCancel.UseStyleColors = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // metroTabControl1
+            // tabControl
             // 
-            this.metroTabControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.tabControl.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.metroTabControl1.Controls.Add(this.tabGeneral);
-            this.metroTabControl1.Controls.Add(this.tabCustomLocations);
-            this.metroTabControl1.Controls.Add(this.tabConnection);
-            this.metroTabControl1.Controls.Add(this.tabBackgroundScanning);
-            this.metroTabControl1.Location = new System.Drawing.Point(18, 44);
-            this.metroTabControl1.Name = "metroTabControl1";
-            this.metroTabControl1.SelectedIndex = 2;
-            this.metroTabControl1.Size = new System.Drawing.Size(541, 371);
-            this.metroTabControl1.TabIndex = 2;
-            this.metroTabControl1.UseSelectable = true;
+            this.tabControl.Controls.Add(this.tabGeneral);
+            this.tabControl.Controls.Add(this.tabCustomLocations);
+            this.tabControl.Controls.Add(this.tabConnection);
+            this.tabControl.Controls.Add(this.tabBackgroundScanning);
+            this.tabControl.Location = new System.Drawing.Point(18, 44);
+            this.tabControl.Name = "tabControl";
+            this.tabControl.SelectedIndex = 2;
+            this.tabControl.Size = new System.Drawing.Size(541, 371);
+            this.tabControl.TabIndex = 2;
+            this.tabControl.UseSelectable = true;
             // 
             // tabGeneral
             // 
@@ -142,11 +142,11 @@ namespace WellaVio.AppManager
             this.tabGeneral.Controls.Add(this.lblDownloadToCaption);
             this.tabGeneral.Controls.Add(this.lblDarkMode);
             this.tabGeneral.Controls.Add(this.tglDarkMode);
-            this.tabGeneral.Controls.Add(this.metroLabel3);
+            this.tabGeneral.Controls.Add(this.lblTheme);
             this.tabGeneral.Controls.Add(this.cboTheme);
             this.tabGeneral.Controls.Add(this.lblBehaviour);
             this.tabGeneral.Controls.Add(this.lblDownloadsTitle);
-            this.tabGeneral.Controls.Add(this.metroLabel2);
+            this.tabGeneral.Controls.Add(this.lblUserInterface);
             this.tabGeneral.Controls.Add(this.lblLanguage);
             this.tabGeneral.Controls.Add(this.cbLanguage);
             this.tabGeneral.HorizontalScrollbarBarColor = true;
@@ -236,14 +236,14 @@ namespace WellaVio.AppManager
             this.tglDarkMode.UseSelectable = true;
             this.tglDarkMode.CheckedChanged += new System.EventHandler(this.tglDarkMode_CheckedChanged);
             // 
-            // metroLabel3
+            // lblTheme
             // 
-            this.metroLabel3.AutoSize = true;
-            this.metroLabel3.Location = new System.Drawing.Point(19, 91);
-            this.metroLabel3.Name = "metroLabel3";
-            this.metroLabel3.Size = new System.Drawing.Size(52, 19);
-            this.metroLabel3.TabIndex = 10;
-            this.metroLabel3.Text = "Theme:";
+            this.lblTheme.AutoSize = true;
+            this.lblTheme.Location = new System.Drawing.Point(19, 91);
+            this.lblTheme.Name = "lblTheme";
+            this.lblTheme.Size = new System.Drawing.Size(52, 19);
+            this.lblTheme.TabIndex = 10;
+            this.lblTheme.Text = "Theme:";
             // 
             // cboTheme
             // 
@@ -276,15 +276,15 @@ namespace WellaVio.AppManager
             this.lblDownloadsTitle.Text = "Downloads";
             this.lblDownloadsTitle.UseStyleColors = true;
             // 
-            // metroLabel2
+            // lblUserInterface
             // 
-            this.metroLabel2.AutoSize = true;
-            this.metroLabel2.Location = new System.Drawing.Point(3, 10);
-            this.metroLabel2.Name = "metroLabel2";
-            this.metroLabel2.Size = new System.Drawing.Size(89, 19);
-            this.metroLabel2.TabIndex = 8;
-            this.metroLabel2.Text = "User Interface";
-            this.metroLabel2.UseStyleColors = true;
+            this.lblUserInterface.AutoSize = true;
+            this.lblUserInterface.Location = new System.Drawing.Point(3, 10);
+            this.lblUserInterface.Name = "lblUserInterface";
+            this.lblUserInterface.Size = new System.Drawing.Size(89, 19);
+            this.lblUserInterface.TabIndex = 8;
+            this.lblUserInterface.Text = "User Interface";
+            this.lblUserInterface.UseStyleColors = true;
             // 
             // lblLanguage
             // 
@@ -424,7 +424,7 @@ namespace WellaVio.AppManager
             // 
             // tabConnection
             // 
-            this.tabConnection.Controls.Add(this.metroLabel1);
+            this.tabConnection.Controls.Add(this.lblProxySettings);
             this.tabConnection.Controls.Add(this.btnConnectionTest);
             this.tabConnection.Controls.Add(this.txtConnectionDomain);
             this.tabConnection.Controls.Add(this.lblConnectionDomain);
@@ -452,15 +452,15 @@ namespace WellaVio.AppManager
             this.tabConnection.VerticalScrollbarHighlightOnWheel = false;
             this.tabConnection.VerticalScrollbarSize = 10;
             // 
-            // metroLabel1
+            // lblProxySettings
             // 
-            this.metroLabel1.AutoSize = true;
-            this.metroLabel1.Location = new System.Drawing.Point(3, 10);
-            this.metroLabel1.Name = "metroLabel1";
-            this.metroLabel1.Size = new System.Drawing.Size(91, 19);
-            this.metroLabel1.TabIndex = 12;
-            this.metroLabel1.Text = "Proxy Settings";
-            this.metroLabel1.UseStyleColors = true;
+            this.lblProxySettings.AutoSize = true;
+            this.lblProxySettings.Location = new System.Drawing.Point(3, 10);
+            this.lblProxySettings.Name = "lblProxySettings";
+            this.lblProxySettings.Size = new System.Drawing.Size(91, 19);
+            this.lblProxySettings.TabIndex = 12;
+            this.lblProxySettings.Text = "Proxy Settings";
+            this.lblProxySettings.UseStyleColors = true;
             // 
             // btnConnectionTest
             // 
@@ -717,12 +717,12 @@ namespace WellaVio.AppManager
             this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.Controls.Add(this.lblSettings);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.metroTabControl1);
+            this.Controls.Add(this.tabControl);
             this.Controls.Add(this.btnApply);
             this.Name = "SettingsControl";
             this.Size = new System.Drawing.Size(577, 471);
             this.Load += new System.EventHandler(this.SettingsControl_Load);
-            this.metroTabControl1.ResumeLayout(false);
+            this.tabControl.ResumeLayout(false);
             this.tabGeneral.ResumeLayout(false);
             this.tabGeneral.PerformLayout();
             this.tabCustomLocations.ResumeLayout(false);
@@ -740,9 +740,9 @@ namespace WellaVio.AppManager
 
         #region Private Fields
 
-        private MetroFramework.Components.MetroStyleExtender metroStyleExtender1;
+        private MetroFramework.Components.MetroStyleExtender metroStyleExtender;
         private MetroFramework.Controls.MetroButton btnApply;
-        private MetroFramework.Controls.MetroTabControl metroTabControl1;
+        private MetroFramework.Controls.MetroTabControl tabControl;
         private MetroFramework.Controls.MetroTabPage tabGeneral;
         private MetroFramework.Controls.MetroTabPage tabCustomLocations;
         private MetroFramework.Controls.MetroComboBox cbLanguage;
@@ -774,10 +774,10 @@ namespace WellaVio.AppManager
         private MetroFramework.Controls.MetroLabel lblConnectionPassword;
         private MetroFramework.Controls.MetroTextBox txtConnectionUsername;
         private MetroFramework.Controls.MetroLabel lblConnectionUsername;
-        private MetroFramework.Controls.MetroLabel metroLabel1;
-        private MetroFramework.Controls.MetroLabel metroLabel3;
+        private MetroFramework.Controls.MetroLabel lblProxySettings;
+        private MetroFramework.Controls.MetroLabel lblTheme;
         private MetroFramework.Controls.MetroComboBox cboTheme;
-        private MetroFramework.Controls.MetroLabel metroLabel2;
+        private MetroFramework.Controls.MetroLabel lblUserInterface;
         private MetroFramework.Controls.MetroToggle tglDarkMode;
         private MetroFramework.Controls.MetroLabel lblDarkMode;
         private MetroFramework.Controls.MetroTabPage tabBackgroundScanning;

@@ -572,7 +572,7 @@ namespace WellaVio.AppManager.Tests
             Assert.Equal(MetroThemeStyle.Dark, main.StyleManager.Theme);
             Assert.True(X.Above(Find<Control>(ui, "displayOptionsLink").Handle, Find<Control>(ui, "tabControl").Handle));
             ProgramItemControl row = Updates(ui).First();
-            Assert.True(X.Above(Find<Control>(row, "lblInstalledVersion").Handle, Find<Control>(row, "tableLayoutPanel1").Handle));
+            Assert.True(X.Above(Find<Control>(row, "lblInstalledVersion").Handle, Find<Control>(row, "titleLayoutPanel").Handle));
 
             TestService.ChangeSettings(s => s.MinimizeOnClose = true);
             main.Close();
