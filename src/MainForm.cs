@@ -140,8 +140,7 @@ namespace WellaVio.AppManager
         {
             if (this.versionLabel.InvokeRequired)
             {
-                var d = new Action<object, BackgroundTasks.StatusChangedEventArgs>(this.backgroundTasks_statusChanged);
-                this.versionLabel.Invoke(d, new object[] { sender, e });
+                this.versionLabel.Invoke(new Action<object, BackgroundTasks.StatusChangedEventArgs>(this.backgroundTasks_statusChanged), new object[] { sender, e });
             }
             else
             {
@@ -211,25 +210,24 @@ namespace WellaVio.AppManager
                 ExtendedGraphics graphics = new ExtendedGraphics(g);
                 graphics.FillRoundRectangle(brush, screenBitmap.Width / 2, 0, screenBitmap.Width / 2 - 5, 20, 10);
 
-                var style = this.StyleManager.Style.ToString();
                 Color textColour = this.GetTileActiveColor();
 
                 g.TextRenderingHint =
                     TextRenderingHint.ClearTypeGridFit;
 
-                var stringF = new Font("Segoe UI Light", 12, FontStyle.Regular);
-                var stringB = new SolidBrush(textColour);
+                var textFont = new Font("Segoe UI Light", 12, FontStyle.Regular);
+                var textBrush = new SolidBrush(textColour);
 
                 var textFormat = new StringFormat();
                 textFormat.Alignment = StringAlignment.Center;
                 textFormat.LineAlignment = StringAlignment.Center;
 
-                g.DrawString(count.ToString(), stringF, stringB, screenBitmap.Width - screenBitmap.Width / 4 - 1, 13, textFormat);
+                g.DrawString(count.ToString(), textFont, textBrush, screenBitmap.Width - screenBitmap.Width / 4 - 1, 13, textFormat);
 
                 brush.Dispose();
                 textFormat.Dispose();
-                stringB.Dispose();
-                stringF.Dispose();
+                textBrush.Dispose();
+                textFont.Dispose();
             }
 
             Image oldImage = this.tileUpdates.TileImage;
@@ -257,18 +255,18 @@ namespace WellaVio.AppManager
                 g.TextRenderingHint =
                     TextRenderingHint.ClearTypeGridFit;
 
-                var stringF = new Font("Calibri", 6, FontStyle.Bold);
-                var stringB = new SolidBrush(Color.White);
+                var textFont = new Font("Calibri", 6, FontStyle.Bold);
+                var textBrush = new SolidBrush(Color.White);
 
                 var textFormat = new StringFormat();
                 textFormat.Alignment = StringAlignment.Center;
                 textFormat.LineAlignment = StringAlignment.Center;
 
-                g.DrawString(tileCount.ToString(), stringF, stringB, 9, 12, textFormat);
+                g.DrawString(tileCount.ToString(), textFont, textBrush, 9, 12, textFormat);
 
                 brush.Dispose();
-                stringF.Dispose();
-                stringB.Dispose();
+                textFont.Dispose();
+                textBrush.Dispose();
                 textFormat.Dispose();
             }
 
@@ -356,12 +354,10 @@ namespace WellaVio.AppManager
             var commandLineBackgroundMode = false;
 
             string[] commandLineArgs = Environment.GetCommandLineArgs();
-            string com = null;
             foreach (string value in commandLineArgs)
             {
-                com = value;
-                if (com.ToLower() == "/debug") ApplicationManager.DebugMode = true;
-                else if (com.ToLower() == "/background") commandLineBackgroundMode = true;
+                if (value.ToLower() == "/debug") ApplicationManager.DebugMode = true;
+                else if (value.ToLower() == "/background") commandLineBackgroundMode = true;
             }
 
             if (commandLineBackgroundMode)
@@ -473,8 +469,7 @@ namespace WellaVio.AppManager
         {
             if (this.InvokeRequired)
             {
-                var a = new Action<object, SelfUpdateControl.EventArgs>(this.OnSelfUpdateStatusChanged);
-                this.Invoke(a, new object[] { sender, e });
+                this.Invoke(new Action<object, SelfUpdateControl.EventArgs>(this.OnSelfUpdateStatusChanged), new object[] { sender, e });
             }
             else
             {

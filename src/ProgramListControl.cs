@@ -129,7 +129,7 @@ namespace WellaVio.AppManager
           {
             downloadAndRunCtrl = null;
           }
-          ((ProgramItemControl)sender).ControlMode = ProgramItemControl.Mode.Download;
+          item.ControlMode = ProgramItemControl.Mode.Download;
           _busyProcesses--;
           UpdateSubControls();
           break;
@@ -138,7 +138,7 @@ namespace WellaVio.AppManager
           // Only the first download to start takes the DownloadAndRun slot. Downloads started
           // while it is taken stay plain downloads.
           if (downloadAndRunCtrl == null)
-            downloadAndRunCtrl = (ProgramItemControl)sender;
+            downloadAndRunCtrl = item;
 
           _busyProcesses++;
           UpdateSubControls();
@@ -152,7 +152,7 @@ namespace WellaVio.AppManager
         case ProgramItemControl.Status.InstallerCompleted:
           _busyProcesses--;
           // A finished installer means the program is updated, so its row leaves the list.
-          RemoveItemFromList((ProgramItemControl)sender);
+          RemoveItemFromList(item);
           UpdateSubControls();
           break;
 
@@ -354,12 +354,12 @@ namespace WellaVio.AppManager
       RegistrySettingRepository rep = new RegistrySettingRepository();
       // The settings are read once per batch, so every item is checked against the same ignore
       // lists.
-      Setting IgnoreSettings = rep.Load();
+      Setting ignoreSettings = rep.Load();
 
       //Set the new updates
       foreach (ApplicationUpdate item in updates)
       {
-        AddItemUpdate(item, IgnoreSettings);
+        AddItemUpdate(item, ignoreSettings);
       }
       // This fires even when the batch was empty, so listeners always hear that the load finished.
       NotifyResultsLoaded();

@@ -168,20 +168,20 @@ namespace WellaVio.AppManager
 
     private void ProgramListControl_ResultsLoaded(object sender, EventArgs e)
     {
-      var senderTabControl = (ProgramListControl)sender;
+      var senderListControl = (ProgramListControl)sender;
       // Each list is shown only after it raises ResultsLoaded. Only the updates list drives the
       // tile count.
-      if (senderTabControl.ControlMode == ProgramListControl.Mode.Updates)
+      if (senderListControl.ControlMode == ProgramListControl.Mode.Updates)
       {
         tabUpdates.Text = string.Format(ResourceManager.GetString(TextString.STR_Form_Results_UpdatesFound), updateListControl.ItemCount);
         SetTileCount(updateListControl.ItemCount);
       }
-      else if (senderTabControl.ControlMode == ProgramListControl.Mode.Ignored)
+      else if (senderListControl.ControlMode == ProgramListControl.Mode.Ignored)
       {
         tabIgnored.Text = string.Format(ResourceManager.GetString(TextString.STR_Form_Results_IgnoredUpdates), ignoredListControl.ItemCount);
       }
       
-      senderTabControl.Visible = true;
+      senderListControl.Visible = true;
     }
 
     /// <summary>
@@ -295,8 +295,7 @@ namespace WellaVio.AppManager
       SetEnabled(false);
       btnAction.Enabled = true;
 
-      bool scanAgainState = true;
-      SetActionButton(scanAgainState, false);
+      SetActionButton(setToCancel: true, setToScanAgain: false);
 
       tabUpdates.Controls.Clear();
       tabIgnored.Controls.Clear();
@@ -544,9 +543,9 @@ namespace WellaVio.AppManager
         // rethrown into the scan status flow.
         if (!ApplicationManager.BackgroundMode) return;
 
-        var n = new Notification(StyleManager);
+        var notification = new Notification(StyleManager);
         // The notification stays on screen for 14500 ms, and clicking it raises NotificationOpen.
-        n.Show(ResourceManager.GetString(TextString.STR_Notify_Notification_Message_Caption), message, 14500,
+        notification.Show(ResourceManager.GetString(TextString.STR_Notify_Notification_Message_Caption), message, 14500,
           FormAnimator.AnimationMethod.Fade, FormAnimator.AnimationDirection.Up, icon, OnNotificationOpen);
       }
       catch (Exception ex)
@@ -570,8 +569,7 @@ namespace WellaVio.AppManager
       {
         SetEnabled(true);
 
-        bool scanAgainState = true;
-        SetActionButton(false, scanAgainState);
+        SetActionButton(setToCancel: false, setToScanAgain: true);
 
         LoadCultureDependencies();
 
@@ -993,8 +991,8 @@ namespace WellaVio.AppManager
 
     private void tmrRefreshResults_Tick(object sender, EventArgs e)
     {
-      var set = new RegistrySettingRepository();
-      var settings = set.Load();
+      var settingRepository = new RegistrySettingRepository();
+      var settings = settingRepository.Load();
 
       var now = DateTime.Now;
       if (settings.BackgroundCheckUpdate && ApplicationManager.BackgroundMode)
@@ -1024,16 +1022,16 @@ namespace WellaVio.AppManager
 
     private void btnDownloadMultiple_Click(object sender, EventArgs e)
     {
-      var testy = new DownloadMultipleUpdatesForm();
+      var downloadMultipleUpdatesForm = new DownloadMultipleUpdatesForm();
 
       // The scroll filters of both lists are removed while the modal dialog is open and restored
       // after ShowDialog returns. Both list controls must exist.
       this.updateListControl.RemoveScrollFilter();
       this.ignoredListControl.RemoveScrollFilter();
 
-      testy.Updates = _updates;
-      testy.ShowDialog();
-      testy.Dispose();
+      downloadMultipleUpdatesForm.Updates = _updates;
+      downloadMultipleUpdatesForm.ShowDialog();
+      downloadMultipleUpdatesForm.Dispose();
 
       this.updateListControl.AddScrollFilter();
       this.ignoredListControl.AddScrollFilter();

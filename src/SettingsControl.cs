@@ -659,16 +659,14 @@ namespace WellaVio.AppManager
             // It is re-enabled only after the result box is closed.
             btnConnectionTest.Enabled = false;
             var success = false;
-            success = false;
             try
             {
-                var mode = Setting.ProxyMode.Off;
-                mode = FormProxyModeToEnum();
-                int po = 0;
+                var mode = FormProxyModeToEnum();
+                int port = 0;
                 // A port that does not parse is tested as 0, the same rule Apply uses.
                 success = UpdateChecker.Instance.IsOnline(mode,
                     txtConnectionAddress.Text,
-                    Convert.ToInt32(Int32.TryParse(txtConnectionPort.Text, out po) ? po : 0),
+                    Int32.TryParse(txtConnectionPort.Text, out port) ? port : 0,
                     txtConnectionUsername.Text,
                     txtConnectionPassword.Text,
                     txtConnectionDomain.Text);

@@ -13,14 +13,14 @@ namespace WellaVio.AppManager.UI
     {
       try
       {
-        FieldInfo finfo1 = button.GetType().GetField("isFocused", BindingFlags.Instance | BindingFlags.NonPublic);
-        if (finfo1 != null) finfo1.SetValue(button, false);
+        FieldInfo focusedField = button.GetType().GetField("isFocused", BindingFlags.Instance | BindingFlags.NonPublic);
+        if (focusedField != null) focusedField.SetValue(button, false);
 
-        FieldInfo finfo2 = button.GetType().GetField("isHovered", BindingFlags.Instance | BindingFlags.NonPublic);
-        if (finfo2 != null) finfo2.SetValue(button, false);
+        FieldInfo hoveredField = button.GetType().GetField("isHovered", BindingFlags.Instance | BindingFlags.NonPublic);
+        if (hoveredField != null) hoveredField.SetValue(button, false);
 
-        FieldInfo finfo3 = button.GetType().GetField("isPressed", BindingFlags.Instance | BindingFlags.NonPublic);
-        if (finfo3 != null) finfo3.SetValue(button, false);
+        FieldInfo pressedField = button.GetType().GetField("isPressed", BindingFlags.Instance | BindingFlags.NonPublic);
+        if (pressedField != null) pressedField.SetValue(button, false);
       }
       catch
       {

@@ -50,12 +50,12 @@ namespace WellaVio.AppManager.UI
             Point topEnd = topStart;
             topEnd.Offset(GetBorderWidth(), 0);
 
-            // rightStart is the bottom-left corner and rightEnd the bottom-right. For a 100x50
-            // client area with padding 5 on every side: top (5,5)-(95,5), bottom (5,45)-(95,45).
-            Point rightStart = topStart;
-            rightStart.Offset(0, GetBorderHeight());
-            Point rightEnd = topEnd;
-            rightEnd.Offset(0, GetBorderHeight());
+            // For a 100x50 client area with padding 5 on every side: top (5,5)-(95,5), bottom
+            // (5,45)-(95,45).
+            Point bottomStart = topStart;
+            bottomStart.Offset(0, GetBorderHeight());
+            Point bottomEnd = topEnd;
+            bottomEnd.Offset(0, GetBorderHeight());
 
             // The pen is centred on each line, so with zero padding half of BorderSize falls
             // outside the client area and is clipped.
@@ -69,15 +69,15 @@ namespace WellaVio.AppManager.UI
                 }
                 if (Border == BorderType.All || Border.HasFlag(BorderType.Right))
                 {
-                    e.Graphics.DrawLine(pen, topEnd, rightEnd);
+                    e.Graphics.DrawLine(pen, topEnd, bottomEnd);
                 }
                 if (Border == BorderType.All || Border.HasFlag(BorderType.Bottom))
                 {
-                    e.Graphics.DrawLine(pen, rightStart, rightEnd);
+                    e.Graphics.DrawLine(pen, bottomStart, bottomEnd);
                 }
                 if (Border == BorderType.All || Border.HasFlag(BorderType.Left))
                 {
-                    e.Graphics.DrawLine(pen, topStart, rightStart);
+                    e.Graphics.DrawLine(pen, topStart, bottomStart);
                 }
             }
         }

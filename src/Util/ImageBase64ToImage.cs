@@ -12,13 +12,10 @@ namespace WellaVio.AppManager.Util
         public static Image Convert(string base64Data)
         {
             byte[] bytes = System.Convert.FromBase64String(base64Data);
-            Image image = null;
 
             // The image reads from its stream for as long as it lives, so the stream stays open.
             MemoryStream ms = new MemoryStream(bytes);
-            image = Image.FromStream(ms);
-
-            return image;
+            return Image.FromStream(ms);
         }
     }
 }
