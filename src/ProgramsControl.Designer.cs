@@ -22,7 +22,7 @@ namespace WellaVio.AppManager
       this.tabUpdates = new MetroFramework.Controls.MetroTabPage();
       this.tabInstalledPrograms = new MetroFramework.Controls.MetroTabPage();
       this.tabIgnored = new MetroFramework.Controls.MetroTabPage();
-      this.lblSettings = new MetroFramework.Controls.MetroLabel();
+      this.lblMyApps = new MetroFramework.Controls.MetroLabel();
       this.displayOptionsContextMenu = new MetroFramework.Controls.MetroContextMenu(this.components);
       this.includeBetaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
       this.showInstallPathToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -117,16 +117,16 @@ namespace WellaVio.AppManager
       this.tabIgnored.VerticalScrollbarHighlightOnWheel = false;
       this.tabIgnored.VerticalScrollbarSize = 10;
       // 
-      // lblSettings
+      // lblMyApps
       // 
-      this.lblSettings.AutoSize = true;
-      this.lblSettings.FontSize = MetroFramework.MetroLabelSize.Tall;
-      this.lblSettings.Location = new System.Drawing.Point(18, 16);
-      this.lblSettings.Name = "lblSettings";
-      this.lblSettings.Size = new System.Drawing.Size(78, 25);
-      this.lblSettings.TabIndex = 9;
-      this.lblSettings.Text = "My Apps";
-      this.lblSettings.UseStyleColors = true;
+      this.lblMyApps.AutoSize = true;
+      this.lblMyApps.FontSize = MetroFramework.MetroLabelSize.Tall;
+      this.lblMyApps.Location = new System.Drawing.Point(18, 16);
+      this.lblMyApps.Name = "lblMyApps";
+      this.lblMyApps.Size = new System.Drawing.Size(78, 25);
+      this.lblMyApps.TabIndex = 9;
+      this.lblMyApps.Text = "My Apps";
+      this.lblMyApps.UseStyleColors = true;
       // 
       // displayOptionsContextMenu
       // 
@@ -230,7 +230,7 @@ namespace WellaVio.AppManager
       this.Controls.Add(this.btnDownloadMultiple);
       this.Controls.Add(this.btnAction);
       this.Controls.Add(this.displayOptionsLink);
-      this.Controls.Add(this.lblSettings);
+      this.Controls.Add(this.lblMyApps);
       this.Controls.Add(this.tabControl);
       this.Controls.Add(this.lblStatus);
       this.Name = "ProgramsControl";
@@ -247,7 +247,7 @@ namespace WellaVio.AppManager
     private MetroFramework.Controls.MetroTabPage tabUpdates;
     private MetroFramework.Controls.MetroTabControl tabControl;
     private MetroFramework.Controls.MetroTabPage tabIgnored;
-    private MetroFramework.Controls.MetroLabel lblSettings;
+    private MetroFramework.Controls.MetroLabel lblMyApps;
     private MetroFramework.Controls.MetroContextMenu displayOptionsContextMenu;
     private System.Windows.Forms.ToolStripMenuItem includeBetaToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem showInstallPathToolStripMenuItem;
