@@ -297,7 +297,7 @@ namespace WellaVio.AppManager.Core.Resources
                 }
                 else
                 {
-                    SetCurrentCulture(new CultureInfo("en-US"));
+                    SetCurrentCulture(new CultureInfo(ApplicationManager.DefaultCulture));
                     return;
                 }
             }
@@ -310,7 +310,7 @@ namespace WellaVio.AppManager.Core.Resources
                 }
                 else
                 {
-                    SetCurrentCulture(new CultureInfo("en-US"));
+                    SetCurrentCulture(new CultureInfo(ApplicationManager.DefaultCulture));
                     return;
                 }
             }
